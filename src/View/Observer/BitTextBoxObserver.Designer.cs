@@ -1,0 +1,12 @@
+namespace UIConfigurator.View.Observer
+{
+    partial class BitTextBoxObserver
+    {
+        private System.ComponentModel.IContainer components;
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+    }
+}
