@@ -6,7 +6,6 @@ using Const = UIConfigurator.Misc.Const;
 using UIConfigurator.Model;
 using System.Linq;
 using System.Xml.Schema;
-using System.Reflection;
 using UIConfigurator.Misc;
 
 namespace UIConfigurator

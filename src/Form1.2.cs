@@ -10,39 +10,6 @@ namespace UIConfigurator
 {
     partial class Form1 : Form
     {
-        private byte _upgradeSelectedNode;
-        private int _upgradeOldRetries;
-        private int _upgradeTotalRetries;
-
-        private Misc.TimerSync _txScanTimer;                                // Timer for tx scanning
-
-        View.Observer.TextBoxObserver textBoxEngSerialNumber;
-        View.Observer.TextBoxObserver textBoxEngHardwareVer;
-
-        System.Windows.Forms.TabPage tabPageAcm;
-        System.Windows.Forms.TextBox textBoxAcmTitle;
-        System.Windows.Forms.Button buttonAcmScan;
-        System.Windows.Forms.Button buttonAcmEraseAbort;
-        System.Windows.Forms.Button buttonAcmApply;
-        System.Windows.Forms.NumericUpDown numericEngScanTime;
-        System.Windows.Forms.TextBox textBoxUpgradeRetries;
-        System.Windows.Forms.NumericUpDown numericUpDownUpgradeChannel;
-        System.Windows.Forms.RadioButton radioButtonUpgradeFirmwardHaz;
-        System.Windows.Forms.RadioButton radioButtonUpgradeFirmwardSafe;
-        System.Windows.Forms.RadioButton radioButtonUpgradeFirmwardAcm;
-        System.Windows.Forms.TextBox textBoxUpgradeNode;
-        System.Windows.Forms.TextBox textBoxUpgradeVersion;
-        System.Windows.Forms.CheckBox checkBox_UpgradeManualVerify;
-        System.Windows.Forms.TextBox textBoxUpgradeBootVersion;
-        System.Windows.Forms.TextBox textBoxUpgradeTotalRetries;
-        System.Windows.Forms.TextBox textBoxUpgradeBootModuleId;
-        System.Windows.Forms.TextBox textBoxUpgradeModuleId;
-        System.Windows.Forms.CheckBox checkBox_UpgradeBootDetectAll;
-
-        private List<Control> _acmWriteBoxes;
-        private int moduleNodeEng;
-        private List<Control> _engineerWriteBoxes;
-
         ///////////////////////////////////////////////////////////////////////////
 
         private void button_UpgradeManualDetectBoot_Click(object sender, EventArgs e)
@@ -72,7 +39,7 @@ namespace UIConfigurator
 
                 // Upgrading is refused while another operation or an upgrade is running, so two
                 // jobs never share the serial queue.
-                if ((AppState != Misc.Const.AppState.Idle && AppState != Misc.Const.AppState.IdleNoModules) || Upgrade.State != Upgrade.States.Idle)
+                if ((AppState != Misc.Const.AppState.Idle && AppState != Misc.Const.AppState.IdleNoModules) || Upgrade.State != View.Tab.Upgrade.UpgradeState.Idle)
                 {
                     return;
                 }
@@ -162,7 +129,7 @@ namespace UIConfigurator
                     return;
                 }
 
-                if ((AppState != Misc.Const.AppState.Idle && AppState != Misc.Const.AppState.IdleNoModules) || Upgrade.State != Upgrade.States.Idle)
+                if ((AppState != Misc.Const.AppState.Idle && AppState != Misc.Const.AppState.IdleNoModules) || Upgrade.State != View.Tab.Upgrade.UpgradeState.Idle)
                 {
                     return;
                 }
@@ -246,7 +213,7 @@ namespace UIConfigurator
                     }
                 }
 
-                if ((AppState != Misc.Const.AppState.Idle && AppState != Misc.Const.AppState.IdleNoModules) || Upgrade.State != Upgrade.States.Idle)
+                if ((AppState != Misc.Const.AppState.Idle && AppState != Misc.Const.AppState.IdleNoModules) || Upgrade.State != View.Tab.Upgrade.UpgradeState.Idle)
                 {
                     return;
                 }

@@ -8,7 +8,6 @@ using UIConfigurator.Comms;
 using UIConfigurator.Comms.Cpts;
 using UIConfigurator.View;
 using UIConfigurator.View.Observer;
-using UIConfigurator.Comms.ACMInterface;
 
 namespace UIConfigurator
 {

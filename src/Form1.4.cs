@@ -11,7 +11,6 @@ using UIConfigurator.Comms;
 using UIConfigurator.Comms.Cpts;
 using UIConfigurator.Misc;
 using UIConfigurator.Model;
-using UIConfigurator.Model.Tags;
 using UIConfigurator.View;
 using UIConfigurator.View.Tool;
 

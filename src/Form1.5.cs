@@ -8,18 +8,12 @@ using System.Threading;
 using System.IO.Ports;
 using UIConfigurator.Model;
 using UIConfigurator.View.Tool;
-using UIConfigurator.View.Card;
 using UIConfigurator.Comms;
 using Misc = UIConfigurator.Misc;
 using UIConfigurator.Comms.Cpts;
 using UIConfigurator.View.Observer;
 using System.Collections;
 using System.Xml.Schema;
-using UIConfigurator.Firmware;
-using DetMod = UIConfigurator.Model.Detect;
-using StateModel = UIConfigurator.Model.State;
-using SysModel = UIConfigurator.Model.System;
-using HwVerModel = UIConfigurator.Model.HwVer;
 using UIConfigurator.Misc;
 
 namespace UIConfigurator

@@ -9,15 +9,12 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using UIConfigurator.Misc;
-using UIConfigurator.Misc.Util;
-using UIConfigurator.Misc.UsbNt;
 using UIConfigurator.Model;
 
 namespace UIConfigurator
 {
     using UIConfigurator.View.Observer;
     using UIConfigurator.View.Tab;
-    using UIConfigurator.View.Tab.Upgrade;
     using UIConfigurator.View.Tool;
 
     public partial class Form1 : Form

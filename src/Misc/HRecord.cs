@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using UIConfigurator.Util;
 
 namespace UIConfigurator.Misc
 {

@@ -55,7 +55,7 @@ namespace UIConfigurator.Model
                         register = new RegisterFloat(moduleRegister, Node, readOnly);
                         Size += register.Size;
                     }
-                    else if (moduleRegister.Data == DataType.Ascii16)
+                    else if (moduleRegister.Data == DataType.Asc16)
                     {
                         register = new RegisterAsc16(moduleRegister, Node, readOnly);
                         Size += register.Size;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using UIConfigurator.Misc;
-using UIConfigurator.Misc.Const;
+using static UIConfigurator.Misc.Const;
 using UIConfigurator.Comms.Cpts;
 
 namespace UIConfigurator.Model
@@ -49,7 +49,7 @@ namespace UIConfigurator.Model
 
             // The status is preset so that an ACM does not show an unknown state before its first
             // status reply.
-            if (moduleType == ModuleType.Acm)
+            if (moduleType == ModuleType.ACM)
             {
                 // ACM doesn't response with status immediately
                 Util.SyncModuleStatus(this, 256.ToString());

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UIConfigurator.Misc;
 using UIConfigurator.Model;
-using UIConfigurator.Util;
-using Utilities.Solvator;
-using Utilities.Core;
 
 namespace UIConfigurator.Model
 {

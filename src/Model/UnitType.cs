@@ -25,6 +25,7 @@ namespace UIConfigurator.Model
 		Ppm,
 		Seconds,
 		Version,
-		Voltage
+		Voltage,
+		None
 	}
 }

@@ -6,7 +6,6 @@ using System.Threading;
 using UIConfigurator.Comms;
 using UIConfigurator.Comms.Cpts;
 using UIConfigurator.Misc;
-using UIConfigurator.Misc.Util;
 using UIConfigurator.Model;
 using UIConfigurator.View.Extended;
 
@@ -295,9 +294,9 @@ namespace UIConfigurator.View.Tab
                 case UpgradeState.AppEnteringBootDetect:
                     switch ((BlockId)cptRequest.Operation)
                     {
-                        case BlockId.BootEnterStd:
-                        case BlockId.BootEnterSafe01:
-                        case BlockId.BootEnterSafe23:
+                        case BlockId.EnterBootAcm:
+                        case BlockId.EnterBootSafe:
+                        case BlockId.EnterBootHaz:
                             {
                                 // This blocks the calling thread for 200 ms while the module
                                 // resets into its bootloader.
@@ -357,9 +356,9 @@ namespace UIConfigurator.View.Tab
                 case UpgradeState.AppEnteringBoot:
                     switch ((BlockId)cptRequest.Operation)
                     {
-                        case BlockId.BootEnterStd:
-                        case BlockId.BootEnterSafe01:
-                        case BlockId.BootEnterSafe23:
+                        case BlockId.EnterBootAcm:
+                        case BlockId.EnterBootSafe:
+                        case BlockId.EnterBootHaz:
                             {
                                 Thread.Sleep(200);  // Reset time (safety)
                                 TxBootReadIdent(node);
@@ -821,17 +820,17 @@ namespace UIConfigurator.View.Tab
             if (node >= 128 && node < 132)
             {   //DMx
                 debug = 0xDEAD_CAFE;
-                cptCode = (byte)BlockId.BootEnterStd;
+                cptCode = (byte)BlockId.EnterBootAcm;
             }
             else if (node >= 0 && node < 16)
             {   //Safe
                 debug = 0xDEAD_BEEF;
-                cptCode = (byte)BlockId.BootEnterSafe01;
+                cptCode = (byte)BlockId.EnterBootSafe;
             }
             else
             {   //Haz
                 debug = 0xDEAD_FACE;
-                cptCode = (byte)BlockId.BootEnterSafe23;
+                cptCode = (byte)BlockId.EnterBootHaz;
             }
             debugBytes = BitConverter.GetBytes(debug);
             TxQueue.Instance().AddLast(new CptRequestWrite(_form.ModuleComponents.CptParmsRequest,
@@ -912,7 +911,7 @@ namespace UIConfigurator.View.Tab
 
             byte[] noData = new byte[0];
             TxQueue.Instance().AddLast(new CptRequestWrite(_form.ModuleComponents.CptParmsRequest,
-                node, (byte)BlockId.EraseAbort, noData, 0));
+                node, (byte)BlockId.EraseAbortData, noData, 0));
         }
 
         private void TxIdent(byte node)

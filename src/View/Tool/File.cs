@@ -487,7 +487,7 @@ namespace UIConfigurator.View.Tool
 
             if (!string.IsNullOrEmpty(name))
             {
-                if (!string.IsNullOrEmpty(val) || register.Units == Units.None)
+                if (!string.IsNullOrEmpty(val) || register.Units == UnitType.None)
                 {
                     if (register.Validate(val))
                     {
@@ -545,6 +545,25 @@ namespace UIConfigurator.View.Tool
             }
             _xlWorkBook.SaveAs(_fileCurrent, Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing,
             Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+        }
+
+        /**
+         * FileOpenExcel restores UI configuration from the product's sheet of an Excel file
+         * - reads the same dataTable range that FileSaveExcel writes
+         */
+        private void FileOpenExcel()
+        {
+            _xlApp.DisplayAlerts = false;
+            _xlApp.Visible = false;
+
+            _xlWorkBooks = _xlApp.Workbooks;
+            _xlWorkBook = _xlWorkBooks.Open(_fileCurrent);
+            _xlSheets = _xlWorkBook.Sheets;
+            _xlWorkSheet = (Excel.Worksheet)_xlSheets[_form.MyProductName];
+
+            _xlRange = _xlWorkSheet.Cells[DtRowStart, DtColumnStart];
+            _xlRange = _xlRange.Resize[DtRows, DtColumns];
+            RestoreDataTable((Array)_xlRange.Value2);
         }
 
         /**

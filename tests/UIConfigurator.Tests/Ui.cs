@@ -1,0 +1,132 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using UIConfigurator.Comms;
+using UIConfigurator.Misc;
+using UIConfigurator.Model;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace UIConfigurator.Tests
+{
+    /// <summary>
+    /// Starts Form1 as Program does, pumps its messages and answers its dialogs.
+    /// </summary>
+    public static class Ui
+    {
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(target);
+        }
+
+        public static void Call(object target, string name, params object[] args)
+        {
+            target.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
+                .Invoke(target, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        /// <summary>
+        /// Fresh settings (no passwords, first run done unless asked) and a shown main window.
+        /// </summary>
+        public static Form1 Start(bool firstRun = false)
+        {
+            TxQueue.Instance().Shutdown();
+            Modules.Clear();
+            Properties.Settings.Default.Reset();
+            Properties.Settings.Default.UpgradeRequired = false;
+            Properties.Settings.Default.FirstRun = firstRun;
+            Properties.Settings.Default.FirstConfig = false;
+            var form = new Form1();
+            form.Show();
+            Pump(() => form.Visible);
+            return form;
+        }
+
+        public static void Pump(Func<bool> until, int timeoutMs = 10000)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            while (!until())
+            {
+                Assert.True(stopwatch.ElapsedMilliseconds < timeoutMs, "timed out waiting");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void Pump(int ms)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            Pump(() => stopwatch.ElapsedMilliseconds >= ms);
+        }
+
+        /// <summary>
+        /// Runs action while answering the modal dialogs it opens, in turn: each answer gets the
+        /// open dialog and returns false while it is not yet the one expected.
+        /// </summary>
+        public static void WithDialogs(Action action, params Func<Form, bool>[] answers)
+        {
+            int next = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog != null && next < answers.Length && answers[next](dialog))
+                {
+                    next++;
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+                Pump(() => next == answers.Length);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// An answer that clicks the button with this text.
+        /// </summary>
+        public static Func<Form, bool> Click(string text, Action<Form> before = null)
+        {
+            return dialog =>
+            {
+                Button button = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
+                if (button == null)
+                {
+                    return false;
+                }
+                before?.Invoke(dialog);
+                button.PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>
+        /// An answer that records the dialog's text and clicks OK.
+        /// </summary>
+        public static Func<Form, bool> Message(Action<string> seen)
+        {
+            return Click("OK", dialog => seen(string.Join("\n", All(dialog).Select(c => c.Text).Append(dialog.Text))));
+        }
+
+        public static System.Collections.Generic.IEnumerable<Control> All(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+    }
+}
