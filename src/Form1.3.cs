@@ -60,11 +60,13 @@ namespace UIConfigurator
             if (module.GetRegister(BlockId.Ident, RegisterId.HardwareVer, out r))
             {
                 textBoxEngHardwareVer.Subscribe(new List<RegisterSubject>(){ r }, true, false, ",");
+                textBoxEngHardwareVer.Tag = r;
             }
 
             if (module.GetRegister(BlockId.Ident, RegisterId.SerialNumber, out r))
             {
                 textBoxEngSerialNumber.Subscribe(new List<RegisterSubject>(){ r }, false, false, ",");
+                textBoxEngSerialNumber.Tag = r;
             }
 
             if (module.GetRegister(BlockId.Ident, RegisterId.SafeVer, out r))
@@ -217,8 +219,7 @@ namespace UIConfigurator
 
         private void buttonEngApply_Click(object sender, EventArgs e)
         {
-            // Each write box carries its Register in Tag; a box with a null Tag is skipped, and
-            // EngineerTabCreate always leaves these tags null.
+            // Each write box carries its Register in Tag; a box with a null Tag is skipped.
             Module module = (Module)buttonEngApply.Tag;
 
             Register r;
@@ -230,6 +231,12 @@ namespace UIConfigurator
                     r.UpdateFromString(c.Text, false, false);
                 }
             }
+
+            // The writable Ident registers go to the module, as the ACM tab's Apply sends them.
+            byte[] data = new byte[128];
+            ushort size = 0;
+            module.blocks[BlockId.Ident].UpdateToComms(data, ref size);
+            TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, 2, data, size));
         }
 
         private void buttonEngScan_Click(object sender, EventArgs e)

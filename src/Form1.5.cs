@@ -820,10 +820,10 @@ namespace UIConfigurator
             {
                 toolStripMenuItemCom.DropDownItems.Clear();
                 var ports = SerialPort.GetPortNames();
-                // Ports are sorted by number, so COM10 comes after COM9. A port name that is not
-                // "COM" followed by digits makes Convert.ToInt32 throw, and the catch below
-                // reports it.
-                var portsFormatted = ports.OrderBy(port => Convert.ToInt32(port.Replace("COM", string.Empty)));
+                // COM ports are sorted by number, so COM10 comes after COM9. Other names, such as
+                // Mono's /dev/tty... ports, follow them in name order.
+                var portsFormatted = ports.OrderBy(port => int.TryParse(port.Replace("COM", string.Empty), out int number) ? number : int.MaxValue)
+                                          .ThenBy(port => port);
 
                 // With no ports the message is shown but the menu is left empty. The loop simply
                 // adds nothing.

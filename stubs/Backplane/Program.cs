@@ -215,7 +215,11 @@ namespace Backplane
             bool config = d.Blocks.ContainsKey("Config");
             if (op == 6 && config && pl.Length > 0)
                 d.Set("Config.ConfigLock", pl[0]);
-            else if (op == 5 && config)
+            else if (op == 5 && !config)
+            {
+                // An ACM has no configuration to erase; the program sends this to set it up.
+            }
+            else if (op == 5)
             {
                 uint baseType = d.Get("Config.BaseType");
                 Array.Clear(d.Blocks["Config"], 0, d.Blocks["Config"].Length);

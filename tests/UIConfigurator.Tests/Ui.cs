@@ -41,9 +41,30 @@ namespace UIConfigurator.Tests
             Properties.Settings.Default.FirstRun = firstRun;
             Properties.Settings.Default.FirstConfig = false;
             var form = new Form1();
+            var watchdog = new System.Windows.Forms.Timer { Interval = 3000 };
+            watchdog.Tick += (s, e) => CloseUnexpectedDialog();
+            form.Disposed += (s, e) => watchdog.Dispose();
+            watchdog.Start();
             form.Show();
             Pump(() => form.Visible);
             return form;
+        }
+
+        private static bool _answering;
+        private static Form _lastDialog;
+
+        /// <summary>
+        /// A dialog no test answers would hang the run: it is closed once it has stayed open a
+        /// watchdog tick, and the test then fails on what it finds.
+        /// </summary>
+        private static void CloseUnexpectedDialog()
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (!_answering && dialog != null && dialog == _lastDialog)
+            {
+                dialog.Close();
+            }
+            _lastDialog = dialog;
         }
 
         public static void Pump(Func<bool> until, int timeoutMs = 10000)
@@ -80,6 +101,7 @@ namespace UIConfigurator.Tests
                 }
             };
             timer.Start();
+            _answering = true;
             try
             {
                 action();
@@ -87,6 +109,7 @@ namespace UIConfigurator.Tests
             }
             finally
             {
+                _answering = false;
                 timer.Dispose();
             }
         }
@@ -114,7 +137,10 @@ namespace UIConfigurator.Tests
         /// </summary>
         public static Func<Form, bool> Message(Action<string> seen)
         {
-            return Click("OK", dialog => seen(string.Join("\n", All(dialog).Select(c => c.Text).Append(dialog.Text))));
+            // Mono's message box draws its text itself, so it is read from the form's fields.
+            return Click("OK", dialog => seen(string.Join("\n", dialog.GetType()
+                .GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Select(f => f.GetValue(dialog)).OfType<string>().Append(dialog.Text))));
         }
 
         public static System.Collections.Generic.IEnumerable<Control> All(Control control)

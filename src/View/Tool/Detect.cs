@@ -54,9 +54,9 @@ namespace UIConfigurator.View.Tool
         {
             Const.AppState state = _form.AppState;
 
-            // Detection may restart from Error as well as from Idle. Any other state ignores the
-            // request.
-            if (state == Const.AppState.Idle || state == Const.AppState.Error)
+            // Detection may start from Idle, with or without modules, and restart from Error. Any
+            // other state ignores the request.
+            if (state == Const.AppState.Idle || state == Const.AppState.IdleNoModules || state == Const.AppState.Error)
             { // form the commands from this point as detect must succeed if you have a file open.
 
                 _form.UpdataAppState(Const.AppState.Detecting);     // set detecting for main form 
