@@ -51,5 +51,105 @@ namespace UIConfigurator.Tests
                 Assert.Equal("1", Acms.acms[128].GetRegister(BlockId.Ident, RegisterId.ModuleId).ToString());
             }
         }
+    
+        [Fact]
+        public void OverviewScanPollsTheDataAndAChannelClickSelectsItsNode()
+        {
+            using (new Backplane("0:DI", "1:AI"))
+            using (Form1 form = Backplane.Detected())
+            {
+                GroupBox channel2 = (GroupBox)Ui.Field<TabPage>(form, "tabPageOver").Controls["Channel 2"];
+                string value = channel2.Controls["System Value"].Text;
+                Button scan = Ui.Field<Button>(form, "buttonOverScan");
+                scan.PerformClick();
+                Assert.Equal(Const.AppState.ScanningOverview, form.AppState);
+                Ui.Pump(() => channel2.Controls["System Value"].Text != value);
+                scan.PerformClick();
+                Assert.Equal(Const.AppState.Idle, form.AppState);
+
+                Ui.Call(form, "groupBox_Overview_Click", channel2.Controls["Module Type"], System.EventArgs.Empty);
+                Assert.Equal("Ch2: TAG-2", Ui.Field<TreeView>(form, "treeView1").SelectedNode.Text);
+                Assert.Same(Ui.Field<TabPage>(form, "tabPageDetail"), Ui.Field<TabControl>(form, "tabControl").SelectedTab);
+            }
+        }
+
+        [Fact]
+        public void DetailTabShowsTheChannelAndScans()
+        {
+            using (new Backplane("0:DI", "5:AI"))
+            using (Form1 form = Backplane.Detected())
+            {
+                Backplane.Select(form, 6);
+                Assert.Equal("TAG-6", Ui.Field<TextBox>(form, "textBoxObserverDetailChannelTag").Text);
+                Assert.Equal("AI", Ui.Field<TextBox>(form, "textBoxObserverDetailType").Text);
+                Assert.Equal("4-20mA", Ui.Field<TextBox>(form, "textBoxObserverDetailField").Text);
+                Assert.Equal("Normal", Ui.Field<TextBox>(form, "textBoxObserverDetailState").Text);
+                Assert.Equal("v01.00", Ui.Field<TextBox>(form, "textBoxObserverDetailSafeVer").Text);
+                Assert.Equal("DMx Identification (channels 5-8)", Ui.Field<GroupBox>(form, "groupBox_ACM_Identification").Text);
+                Assert.Equal("1129", Ui.Field<TextBox>(form, "textBoxObserverDetailAcmSerNum").Text);
+                Assert.Equal("not fitted", Ui.Field<TextBox>(form, "bitTextBoxObserver_DetailSurge").Text);
+
+                TextBox value = Ui.Field<TextBox>(form, "textBoxObserverDetailValue");
+                string before = value.Text;
+                Ui.Field<Button>(form, "buttonDetailScan").PerformClick();
+                Assert.Equal(Const.AppState.ScanningDetail, form.AppState);
+                Ui.Pump(() => value.Text != before);
+                Ui.Field<Button>(form, "buttonDetailScan").PerformClick();
+                Assert.Equal(Const.AppState.Idle, form.AppState);
+            }
+        }
+
+        [Fact]
+        public void EngineerTabScansAppliesIdentAndSendsCommands()
+        {
+            using (new Backplane("0:DI", "1:AI"))
+            using (Form1 form = Backplane.Detected(Const.PasswordLevel.RALREVAN))
+            {
+                Backplane.Select(form, 2);
+                Ui.Field<TabControl>(form, "tabControl").SelectedTab = Ui.Field<TabPage>(form, "tabPageEng");
+                Ui.Field<NumericUpDown>(form, "numericEngScanLoops").Value = 2;
+                Ui.Field<Button>(form, "buttonEngScan").PerformClick();
+                Assert.Equal(Const.AppState.ScanningEngineer, form.AppState);
+                TextBox abortCount = Ui.Field<TextBox>(form, "textBoxEngSafeAbortCount");
+                Ui.Pump(() => abortCount.Text == "1");
+
+                Ui.Field<TextBox>(form, "textBoxEngSerialNumber").Text = "4321";
+                Ui.Field<Button>(form, "buttonEngApply").PerformClick();
+                Ui.Field<Button>(form, "buttonEngResetModule").PerformClick();
+                Ui.Field<Button>(form, "buttonEngDevOpSend").PerformClick();
+                Ui.Field<Button>(form, "buttonEngEraseErrors").PerformClick();
+                // The next scans read back what the module now holds.
+                Ui.Pump(() => abortCount.Text == "0" && Modules.modules[1].GetRegisterString(BlockId.Ident, RegisterId.SerialNumber) == "4321");
+                Assert.Equal("0", Ui.Field<TextBox>(form, "textBoxEngTxLockup").Text);
+                Ui.Field<Button>(form, "buttonEngScan").PerformClick();
+                Assert.Equal(Const.AppState.Idle, form.AppState);
+            }
+        }
+
+        [Fact]
+        public void AcmTabScansAppliesAndErasesAbortData()
+        {
+            using (new Backplane("0:DI"))
+            using (Form1 form = Backplane.Detected(Const.PasswordLevel.RALREVAN))
+            {
+                TreeView tree = Ui.Field<TreeView>(form, "treeView1");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = tree.Nodes[0];
+                TabPage acmTab = Ui.Field<TabPage>(form, "tabPageAcm");
+                Ui.Field<TabControl>(form, "tabControl").SelectedTab = acmTab;
+                Ui.Field<Button>(form, "buttonAcmScan").PerformClick();
+                Assert.Equal(Const.AppState.ScanningAcm, form.AppState);
+                Control serial129 = Ui.All(acmTab).First(c => c.Name == "Serial Number" && c.Parent.Location.X > 200);
+                Control abortCount129 = Ui.All(acmTab).First(c => c.Name == "Abort Count" && c.Parent.Location.X > 200);
+                Ui.Pump(() => serial129.Text == "1129" && abortCount129.Text == "1");
+
+                serial129.Text = "777";
+                Ui.Field<Button>(form, "buttonAcmApply").PerformClick();
+                Ui.Field<Button>(form, "buttonAcmEraseAbort").PerformClick();
+                Ui.Pump(() => Acms.acms[129].GetRegisterString(BlockId.Ident, RegisterId.SerialNumber) == "777" && abortCount129.Text == "0");
+                Ui.Field<Button>(form, "buttonAcmScan").PerformClick();
+                Assert.Equal(Const.AppState.Idle, form.AppState);
+            }
+        }
     }
 }

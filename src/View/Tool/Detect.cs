@@ -46,6 +46,7 @@ namespace UIConfigurator.View.Tool
                 _detectProgress.Hide();
                 _detectProgress.Dispose();      // free associated memory
                 _detectProgress = null;
+                _form.Enabled = true;       // user input back, as the detect has ended
             }
         }
 
