@@ -36,6 +36,7 @@ namespace UIConfigurator.Tests
         {
             TxQueue.Instance().Shutdown();
             Modules.Clear();
+            _unexpected = null;
             Properties.Settings.Default.Reset();
             Properties.Settings.Default.UpgradeRequired = false;
             Properties.Settings.Default.FirstRun = firstRun;
@@ -53,15 +54,18 @@ namespace UIConfigurator.Tests
         private static bool _answering;
         private static Form _lastDialog;
 
+        private static string _unexpected;
+
         /// <summary>
         /// A dialog no test answers would hang the run: it is closed once it has stayed open a
-        /// watchdog tick, and the test then fails on what it finds.
+        /// watchdog tick, and the next Pump fails the test with its text.
         /// </summary>
         private static void CloseUnexpectedDialog()
         {
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
             if (!_answering && dialog != null && dialog == _lastDialog)
             {
+                Message(text => _unexpected = text)(dialog);
                 dialog.Close();
             }
             _lastDialog = dialog;
@@ -72,6 +76,7 @@ namespace UIConfigurator.Tests
             var stopwatch = Stopwatch.StartNew();
             while (!until())
             {
+                Assert.True(_unexpected == null, $"unexpected dialog: {_unexpected}");
                 Assert.True(stopwatch.ElapsedMilliseconds < timeoutMs, "timed out waiting");
                 Application.DoEvents();
                 Thread.Sleep(10);
