@@ -263,6 +263,13 @@ namespace UIConfigurator
 		/// </summary>
 		private void radioButtonConfigMiscModeOn_CheckedChanged(object sender, EventArgs e)
 		{
+			// As with the combo boxes, only a change made by the user resets to the mode's defaults;
+			// filling the tab sets the pair from the register.
+			if (!radioButtonConfigMiscModeOn.Focused && !radioButtonConfigMiscModeOff.Focused)
+			{
+				return;
+			}
+
 			string state;
 			if (radioButtonConfigMiscModeOn.Checked)
 			{

@@ -47,6 +47,7 @@ namespace UIConfigurator.View.Tool
                 _detectProgress.Dispose();      // free associated memory
                 _detectProgress = null;
             }
+            _form.Enabled = true;       // user input back once detect has ended
         }
 
         /// <summary>   Executes the detect module event. </summary>
