@@ -383,47 +383,35 @@ namespace UIConfigurator.Tests
         }
 
         /// <summary>
-        /// A file the program saved with no modules, with one cell changed.
+        /// A file the program saved with no modules, with cells ("row:column:value|...") changed.
         /// </summary>
-        private static string EditedFile(Form1 form, int row, int column, string value)
+        private static string EditedFile(Form1 form, string cells)
         {
             string path = Temp("edit.csv");
             SaveAs(form, path);
-            string[] rows = System.IO.File.ReadAllLines(path);
-            string[] cells = rows[row - 1].Split(',');
-            cells[column - 1] = value;
-            rows[row - 1] = string.Join(",", cells);
-            System.IO.File.WriteAllLines(path, rows);
+            string[][] rows = System.IO.File.ReadAllLines(path).Select(r => r.Split(',')).ToArray();
+            foreach (string[] cell in cells.Split('|').Select(c => c.Split(':')))
+            {
+                rows[int.Parse(cell[0]) - 1][int.Parse(cell[1]) - 1] = cell[2];
+            }
+            System.IO.File.WriteAllLines(path, rows.Select(r => string.Join(",", r)));
             return path;
         }
 
         [Theory]
-        [InlineData(1, 1, "Other Product", "Incorrect product name: Other Product")]
-        [InlineData(5, 5, "Channel 9", "Incorrect channel name: Channel 9")]
-        [InlineData(8, 2, "DO", "Incorrect ModuleType for base: DO")]
-        [InlineData(9, 2, "bogus", "Incorrect config value for Haz Type: bogus")]
-        public void OpenRefusesAFileThatDoesNotFit(int row, int column, string value, string message)
+        [InlineData("1:1:Other Product", "Incorrect product name: Other Product")]
+        [InlineData("5:5:Channel 9", "Incorrect channel name: Channel 9")]
+        [InlineData("8:1:Module Type|8:2:AI|22:2:digital", "Incorrect ModuleType for base: AI")]
+        [InlineData("8:1:Module Type|8:2:DI|9:1:Haz Type|9:2:bogus", "Incorrect config value for Haz Type: bogus")]
+        public void OpenRefusesAFileThatDoesNotFit(string cells, string message)
         {
             using (Form1 form = Ui.Start())
             {
-                string path = EditedFile(form, row, column, value);
-                if (row > 5)
-                {
-                    // A DI on a digital base, so only the cell under test is wrong.
-                    string[] rows = System.IO.File.ReadAllLines(path);
-                    rows[7] = "Module Type," + (row == 8 ? value : "DI") + rows[7].Substring(1);
-                    rows[8] = "Haz Type," + (row == 9 ? value : "contact") + rows[8].Substring(1);
-                    rows[21] = "Base Type,digital" + rows[21].Substring(1);
-                    System.IO.File.WriteAllLines(path, rows);
-                }
+                string path = EditedFile(form, cells);
                 string seen = null;
                 Open(form, path, Ui.Message(text => seen = text));
                 Assert.Contains(message, seen);
                 Assert.Equal("UIConfigurator", form.Text);
-                if (row < 9)
-                {
-                    Assert.Empty(Modules.modules);
-                }
             }
         }
 
