@@ -47,6 +47,7 @@ namespace UIConfigurator.View.Tool
                 _detectProgress.Dispose();      // free associated memory
                 _detectProgress = null;
             }
+            _form.Enabled = true;       // user input back after detect (disabled in DetectModules)
         }
 
         /// <summary>   Executes the detect module event. </summary>
