@@ -48,7 +48,6 @@ namespace UIConfigurator.View.Tool
                 _detectProgress = null;
                 _form.Enabled = true;       // user input back, as the detect has ended
             }
-            _form.Enabled = true;       // user input back after detect (disabled in DetectModules)
         }
 
         /// <summary>   Executes the detect module event. </summary>
