@@ -21,9 +21,20 @@ namespace UIConfigurator.Tests
     {
         // ---- test data: small Intel HEX images -------------------------------------------------
 
+        private static readonly string Folders = Path.Combine(Path.GetTempPath(), "uic-upgrade");
+
+        static UpgradeTests()
+        {
+            // The folders of the last run go, so runs leave at most one set behind.
+            if (Directory.Exists(Folders))
+            {
+                Directory.Delete(Folders, true);
+            }
+        }
+
         private static string NewFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "uic-upgrade-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Folders, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }
