@@ -16,7 +16,7 @@ using UIConfigurator.View.Tool;
 
 namespace UIConfigurator
 {
-    public partial class Form1 : Form
+    public partial class Form1 : Form, IMessageFilter
     {
         public string MyProductName { get; set; } = string.Empty;
         public UIConfigurator.Misc.Const.AppState AppState { get; private set; } = UIConfigurator.Misc.Const.AppState.Failed;
@@ -143,6 +143,7 @@ namespace UIConfigurator
 
                 // a method used as the logout when no mouse/key activity (time to automatically revert to user mode)
                 Application.Idle += HandleApplicationIdle;
+                Application.AddMessageFilter(this);
 
                 // at startup load the images
                 Util.LoadModuleStateImages();
@@ -422,13 +423,23 @@ namespace UIConfigurator
             toolStripStatusLabelMsg.Text = "logged out";
         }
 
+        // keyboard (0x100-0x109) and mouse (0x200-0x20E) messages are the user's activity
+        private bool _userInput;
+        public bool PreFilterMessage(ref Message m)
+        {
+            _userInput |= (m.Msg >= 0x100 && m.Msg <= 0x109) || (m.Msg >= 0x200 && m.Msg <= 0x20E);
+            return false;
+        }
+
         // need to know when the application becomes idle - not using the mouse or keyboard
         private void HandleApplicationIdle(object sender, EventArgs e)
         {
-            // Only when no scan is running is the logout timer restarted on every idle event; any
-            // mouse or key input produces idle events and pushes logout back by a full timeout.
-            if (_txScanTimer.Running == false)
+            // Only when no scan is running is the logout timer restarted, when it is stopped or
+            // mouse or key input came since the last idle event (Mono raises Idle on every loop
+            // turn, and restarting the timer there would push logout back for ever).
+            if (_txScanTimer.Running == false && (_userInput || !_logoutTimer.Enabled))
             {
+                _userInput = false;
                 _logoutTimer.Stop();
 
                 if (Pass.IsLogoutTimeoutActive() == true)

@@ -84,8 +84,10 @@ namespace UIConfigurator.View.Tool
             }
             else
             {
-                // Blindly set at lowest level
+                // Blindly set at lowest level; Engineer is checked already, so no change event
+                // shows its stored timeout: show it here
                 radioButton_Eng.Checked = true;
+                comboBox_LogoutTimeout.SelectedValue = Pass.GetLogoutTimeout(Const.PasswordLevel.ENG);
                 // An Engineer-level user cannot switch to the Administrator level here, so
                 // changing the Administrator password, and with it disabling protection, needs an
                 // Administrator-level session.
