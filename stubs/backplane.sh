@@ -13,7 +13,7 @@ dev=/tmp/uic-backplane-$$
 [ -L "$prog" ] && rm -f "$prog"   # stale link of a killed run
 socat pty,link="$dev",rawer pty,link="$prog",rawer &
 socat_pid=$!
-trap 'kill $bp_pid $socat_pid 2>/dev/null' EXIT
+trap 'kill $bp_pid $socat_pid 2>/dev/null; wait' EXIT   # socat removes its link as it ends
 trap 'exit 143' TERM INT HUP
 for i in $(seq 100); do
     [ -e "$dev" ] && [ -e "$prog" ] && break

@@ -29,9 +29,17 @@ namespace UIConfigurator.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
-            string line;
-            while ((line = _process.StandardOutput.ReadLine()) != null && !line.StartsWith("Backplane on"))
+            var started = System.Threading.Tasks.Task.Run(() =>
             {
+                string line;
+                while ((line = _process.StandardOutput.ReadLine()) != null && !line.StartsWith("Backplane on"))
+                {
+                }
+            });
+            if (!started.Wait(60000))
+            {
+                Dispose();
+                throw new TimeoutException("the backplane stand-in did not start");
             }
         }
 

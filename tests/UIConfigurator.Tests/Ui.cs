@@ -53,22 +53,26 @@ namespace UIConfigurator.Tests
 
         private static bool _answering;
         private static Form _lastDialog;
+        private static int _ticksOpen;
 
         private static string _unexpected;
 
         /// <summary>
         /// A dialog no test answers would hang the run: it is closed once it has stayed open a
-        /// watchdog tick, and the next Pump fails the test with its text.
+        /// watchdog tick (twenty while a test answers dialogs), and the next Pump fails the test
+        /// with its text.
         /// </summary>
         private static void CloseUnexpectedDialog()
         {
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (!_answering && dialog != null && dialog == _lastDialog)
+            _ticksOpen = dialog != null && dialog == _lastDialog ? _ticksOpen + 1 : 0;
+            _lastDialog = dialog;
+            if (_ticksOpen >= (_answering ? 20 : 1))
             {
-                Message(text => _unexpected = text)(dialog);
+                _unexpected = dialog.Text + ": " + string.Join(", ", All(dialog).Select(c => c.Text).Where(t => t != ""));
+                Message(text => _unexpected += "\n" + text)(dialog);
                 dialog.Close();
             }
-            _lastDialog = dialog;
         }
 
         public static void Pump(Func<bool> until, int timeoutMs = 10000)
@@ -100,9 +104,16 @@ namespace UIConfigurator.Tests
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null && next < answers.Length && answers[next](dialog))
+                try
                 {
-                    next++;
+                    if (dialog != null && next < answers.Length && answers[next](dialog))
+                    {
+                        next++;
+                    }
+                }
+                catch (Exception)
+                {
+                    // The dialog is not built yet; the next tick tries again.
                 }
             };
             timer.Start();
