@@ -76,7 +76,7 @@ namespace UIConfigurator.Tests
 
         public void Dispose()
         {
-            Process.Start("kill", $"-TERM {_process.Id}").WaitForExit();
+            Process.Start("kill", $"-TERM {_process.Id}").WaitForExit(5000);
             _process.WaitForExit(5000);
         }
 
