@@ -44,7 +44,14 @@ namespace UIConfigurator.Tests
             var form = new Form1();
             var watchdog = new System.Windows.Forms.Timer { Interval = 3000 };
             watchdog.Tick += (s, e) => CloseUnexpectedDialog();
-            form.Disposed += (s, e) => watchdog.Dispose();
+            form.Disposed += (s, e) =>
+            {
+                // The program has one Form1; here a disposed one must not log out a later test.
+                watchdog.Dispose();
+                Field<System.Windows.Forms.Timer>(form, "_logoutTimer").Dispose();
+                Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, typeof(Form1).GetMethod("HandleApplicationIdle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance));
+                Application.RemoveMessageFilter(form);
+            };
             watchdog.Start();
             form.Show();
             Pump(() => form.Visible);
