@@ -107,6 +107,8 @@ namespace UIConfigurator.Tests
         public static void WithDialogs(Action action, params Func<Form, bool>[] answers)
         {
             int next = 0;
+            Form answered = null;
+            var sinceAnswer = new Stopwatch();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -116,6 +118,13 @@ namespace UIConfigurator.Tests
                     if (dialog != null && next < answers.Length && answers[next](dialog))
                     {
                         next++;
+                        answered = dialog;
+                        sinceAnswer.Restart();
+                    }
+                    else if (dialog != null && dialog == answered && sinceAnswer.ElapsedMilliseconds > 2000 && answers[next - 1](dialog))
+                    {
+                        // Under load Mono's file dialog can let a click pass: the answer is given again.
+                        sinceAnswer.Restart();
                     }
                 }
                 catch (Exception)
