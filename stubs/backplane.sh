@@ -19,8 +19,9 @@ for i in $(seq 100); do
     [ -e "$dev" ] && [ -e "$prog" ] && break
     sleep 0.05
 done
-# The backplane runs as a waited-for child so that a signal to this script ends it at once.
-LD_PRELOAD="$repo/stubs/bin/modemshim.so" mono "$repo/stubs/Backplane/bin/Debug/net48/Backplane.exe" \
+# The backplane runs as a waited-for child so that a signal to this script ends it at once. The
+# modules have CPUs of their own: raised priority keeps a loaded machine from delaying replies.
+LD_PRELOAD="$repo/stubs/bin/modemshim.so" nice -n -10 mono "$repo/stubs/Backplane/bin/Debug/net48/Backplane.exe" \
     "$dev" "$repo/src/ModuleComponents.xml" "$@" &
 bp_pid=$!
 wait $bp_pid
