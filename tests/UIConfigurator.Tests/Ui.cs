@@ -123,7 +123,7 @@ namespace UIConfigurator.Tests
                     }
                     else if (dialog != null && dialog == answered && sinceAnswer.ElapsedMilliseconds > 2000 && answers[next - 1](dialog))
                     {
-                        // Under load Mono's file dialog can let a click pass: the answer is given again.
+                        // An answer that did not close its dialog is given again.
                         sinceAnswer.Restart();
                     }
                 }
