@@ -137,6 +137,7 @@ namespace UIConfigurator
       }
       fuct.Text = dec.Function;
       optOff.Text = dec.ValueLo;
+      optOn.Text = dec.ValueHi;
       Const.ConstraintResult cr = Util.FindConstraint(configConstraints, dec.Constraints, out Constraint constraint);
       // An excluded bit is shown but fixed at its off state, and the on button stays hidden.
       if (cr == Const.ConstraintResult.Exclude)
@@ -146,15 +147,15 @@ namespace UIConfigurator
         optOff.Visible = true;
         return;
       }
-      // With Include, optOn.Text is set only when the constraint gives ValueHi; otherwise it keeps
-      // its text from the last call.
+      // With Include, the constraint's labels replace the bit's own; a label it does not give
+      // stays the bit's own.
       if (cr == Const.ConstraintResult.Include)
       {
         if (constraint.ValueLo != null || constraint.ValueHi != null)
         {
           if (constraint.ValueLo != null && constraint.ValueHi == null)
           {
-            optOff.Text = dec.ValueLo;
+            optOff.Text = constraint.ValueLo;
           }
           else if (constraint.ValueLo == null && constraint.ValueHi != null)
           {

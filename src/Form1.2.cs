@@ -281,8 +281,8 @@ namespace UIConfigurator
                     }
                     break;
                 default:
-                    // Channel is shown one-based, to match the channel selector.
-                    throw new Exception(string.Format("Incorrect Module Id: {0}, Channel: {1}", ((Model.ModuleId)moduleIdent.Id).ToString(), _upgradeSelectedNode + 1));
+                    // The channel is shown as chosen in the channel selector.
+                    throw new Exception(string.Format("Incorrect Module Id: {0}, Channel: {1}", ((Model.ModuleId)moduleIdent.Id).ToString(), numericUpDownUpgradeChannel.Value));
                 } // switch
 
                 if (fileDialog.ShowDialog() != DialogResult.OK)
@@ -469,6 +469,11 @@ namespace UIConfigurator
                 // selected, so old register subscriptions and write boxes do not build up.
                 Model.Acms.Clear();     // Remove all acms
 
+                // The built controls are disposed, not only removed, so their handles go with them.
+                foreach (Control control in tabPageAcm.Controls.Cast<Control>().Except(new Control[] { textBoxAcmTitle, buttonAcmEraseAbort, buttonAcmApply, buttonAcmScan }).ToList())
+                {
+                    control.Dispose();
+                }
                 tabPageAcm.Controls.Clear();
 
                 // This must be cleared together with the controls, or Apply would write from boxes

@@ -344,10 +344,9 @@ namespace UIConfigurator
 
         private void EngineerTab_UpdateErrors()
         {
-            // This dereferences the Apply button's Tag without a null check, so it assumes
-            // EngineerTabCreate has already run for some module; the scan-timer path reaches it
-            // even when the Tag is null.
-            byte moduleNode = ((Module)buttonEngApply.Tag).Node;
+            // Before EngineerTabCreate has run for a module the Tag is null; no module sits at
+            // node 255, so the module counters show zero and the totals are still refreshed.
+            byte moduleNode = buttonEngApply.Tag is Module module ? module.Node : byte.MaxValue;
 
             // Tx and Rx counters are kept for each node. A node with no entry yet is shown as zero
             // rather than left with the previous module's values.

@@ -114,10 +114,12 @@ namespace UIConfigurator
             try
             {
                 System.Xml.Serialization.XmlSerializer reader = new System.Xml.Serialization.XmlSerializer(typeof(ModuleComponents));
-                System.Xml.XmlReader file = System.Xml.XmlReader.Create(System.IO.Path.Combine(UIConfigurator.Misc.Const.AppLocationPath, "ModuleComponents.xml"));
-                // Module layouts come from ModuleComponents.xml in the application folder; a
-                // missing or malformed file ends the app with exit code 2.
-                ModuleComponents = (ModuleComponents)reader.Deserialize(file);
+                using (System.Xml.XmlReader file = System.Xml.XmlReader.Create(System.IO.Path.Combine(UIConfigurator.Misc.Const.AppLocationPath, "ModuleComponents.xml")))
+                {
+                    // Module layouts come from ModuleComponents.xml in the application folder; a
+                    // missing or malformed file ends the app with exit code 2.
+                    ModuleComponents = (ModuleComponents)reader.Deserialize(file);
+                }
             }
             catch (Exception ex)
             {

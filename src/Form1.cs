@@ -613,7 +613,7 @@ namespace UIConfigurator
                     if (MessageBox.Show(this,
                                         string.Format(
                                             "{0} processors(s) require Upgrade (estimated time < {1}minute(s)).",
-                                            Upgrade.UpgradeModules.Count(), Upgrade.Duration.Minutes + 1),
+                                            Upgrade.UpgradeModules.Count(), (int)Upgrade.Duration.TotalMinutes + 1),
                                         string.Format("{0} - {1}", Const.AppName, "Upgrade Auto"),
                                         MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk,
                                         MessageBoxDefaultButton.Button1) == DialogResult.OK)

@@ -52,22 +52,22 @@ namespace UIConfigurator.Misc
                         line = sr.ReadLine();
 
                         // Lines without a leading colon are skipped.
-                        if (line.Substring(0, 1) == ":")
+                        if (line.StartsWith(":"))
                         {
                             switch (line.Substring(7, 2)) // REC_TYPE
                             {
                                 case "00": // data record
                                     uint pageAddress;
                                     int index;
-                                    byte i, c, dataEnd, checksum;
+                                    int i, dataEnd;
+                                    byte c, checksum;
                                     byte count = Convert.ToByte(line.Substring(REC_BYTE_COUNT_START, 2), 16);
                                     address = (extendedAddress + Convert.ToUInt32(line.Substring(REC_ADDR_START, 4), 16));
 
                                     c = 0;
                                     // Each data byte is two hex characters. Example: count 16 puts
-                                    // the checksum at character 41. The byte type wraps for counts
-                                    // above 123.
-                                    dataEnd = (byte)(REC_DATA_START + (count * 2));
+                                    // the checksum at character 41.
+                                    dataEnd = REC_DATA_START + (count * 2);
                                     checksum = Convert.ToByte(line.Substring(dataEnd, 2), 16);
 
                                     // Sums the count, address, type and data bytes with

@@ -119,10 +119,9 @@ namespace UIConfigurator.Misc
                     else
                     {
                         Stopped = false;
-                        // Starts the stored wait and clears Kicked so another kick is needed to
-                        // extend it again.
-                        _timer.Change(Kicked, Timeout.Infinite);
-                        Kicked = 0;
+                        // Starts the stored wait and clears Kicked in one step, so a kick made
+                        // meanwhile is not lost; another kick is needed to extend it again.
+                        _timer.Change(Interlocked.Exchange(ref _kicked, 0), Timeout.Infinite);
                     }
                 }
                 else
@@ -203,19 +202,24 @@ namespace UIConfigurator.Misc
         }
 
         /// <summary>
-        /// Any earlier timer is disposed first, so only one timer is ever active.
+        /// Any earlier timer is disposed first, so only one timer is ever active. Start and Stop
+        /// wait for a tick being handled, which uses the timer.
         /// </summary>
         public void Start(uint initial, uint repeat)
         {
-            Dispose();
-            _repeat = repeat;
-            Running = true;
-            ExpectedTick = DateTime.Now.AddMilliseconds(initial);
-            _timer = new Timer(_myCallback, _obj, initial, Timeout.Infinite);
+            lock (_timerLock)
+            {
+                Dispose();
+                _repeat = repeat;
+                Running = true;
+                ExpectedTick = DateTime.Now.AddMilliseconds(initial);
+                _timer = new Timer(_myCallback, _obj, initial, Timeout.Infinite);
+            }
         }
 
         public void Stop()
         {
+            lock (_timerLock)
             lock (_runningLock)
             {
                 Running = false;

@@ -24,8 +24,9 @@ namespace UIConfigurator.Model
         }
 
         /// <summary>
-        /// True when the text can be stored. Enum accepts a listed name or a listed id. Any other
-        /// number must convert to a ushort after scaling.
+        /// True when the text can be stored. Enum accepts a listed name or a listed id. Hex takes
+        /// "0x" text as UpdateFromString does. Any other number must convert to a ushort after
+        /// scaling.
         /// </summary>
         public override bool Validate(string value)
         {
@@ -52,6 +53,10 @@ namespace UIConfigurator.Model
                     {
                         result = false;
                     }
+                }
+                else if (Units == UnitType.Hex && value.StartsWith("0x"))
+                {
+                    var valuex = Convert.ToUInt16(value.Replace("0x", ""), 16);
                 }
                 else
                 {
@@ -180,8 +185,7 @@ namespace UIConfigurator.Model
 
                     if (val != null)
                     {
-                        // Casting through byte keeps only the low 8 bits of the enum id.
-                        newValue = (byte)val.Id;
+                        newValue = (ushort)val.Id;
                     }
                     else
                     {
@@ -262,6 +266,10 @@ namespace UIConfigurator.Model
                     {
                         result = false;
                     }
+                }
+                else if (Units == UnitType.Hex && value.StartsWith("0x"))
+                {
+                    var valuex = Convert.ToByte(value.Replace("0x", ""), 16);
                 }
                 else
                 {

@@ -66,11 +66,6 @@ namespace UIConfigurator.Model
             Constraints = moduleRegister.Constraints;
             Default = moduleRegister.Default;
 
-            // Allow default change, hence doesn't need to update in config mode
-            if (Default != null)
-            {
-                UpdateFromString(Default, false, true);
-            }
             Scale = 1;
             Dp = 0;
             Name = Id.ToString();
@@ -86,6 +81,13 @@ namespace UIConfigurator.Model
             if (moduleRegister.Dp > 0)
             {
                 Dp = moduleRegister.Dp;
+            }
+
+            // Allow default change, hence doesn't need to update in config mode; parsed once Scale
+            // is set, so a scaled default keeps its value
+            if (Default != null)
+            {
+                UpdateFromString(Default, false, true);
             }
         }
 
@@ -190,6 +192,10 @@ namespace UIConfigurator.Model
                     {
                         result = false;
                     }
+                }
+                else if (Units == UnitType.Hex && value.StartsWith("0x"))
+                {
+                    uint valueValidate = System.Convert.ToUInt32(value.Replace("0x", ""), 16);
                 }
                 else
                 {
@@ -325,8 +331,7 @@ namespace UIConfigurator.Model
                     Decode enu = Enums.Find(en => en.Value == valueStr);
                     if (enu != null)
                     {
-                        // The enum Id is cut to a byte, so Ids over 255 wrap, e.g. 256 becomes 0.
-                        valueParsed = (byte)enu.Id;
+                        valueParsed = (uint)enu.Id;
                     }
                     else
                     {

@@ -51,6 +51,35 @@ namespace UIConfigurator.Tests
                 Assert.Equal("1", Acms.acms[128].GetRegister(BlockId.Ident, RegisterId.ModuleId).ToString());
             }
         }
+
+        [Fact]
+        public void DetectGoesOnWhenTheLastChannelHasAnUnknownType()
+        {
+            using (new Backplane("0:DI", "15:DI"))
+            using (Form1 form = Ui.Start())
+            {
+                Backplane.Choose(form);
+                TxQueue.Instance().AddLast(new CptRequestWrite(form.ModuleComponents.CptParmsRequest, 15, 4, new byte[] { 200 }, 1));
+                Ui.Pump(500);
+                string seen = null;
+                Ui.WithDialogs(() => Ui.Field<ToolStripMenuItem>(form, "detectToolStripMenuItem").PerformClick(), Ui.Message(text => seen = text));
+                Ui.Pump(() => form.Detect.DetectRun && form.AppState == Const.AppState.Idle, 30000);
+                Assert.Contains("'200'", seen);
+                Assert.Equal(new byte[] { 0 }, Modules.modules.Keys);
+                Assert.True(form.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ATreeNodeKeepsFollowingItsTagWhenAStatusRegisterGoes()
+        {
+            Register tag = new Block(new ModuleBlock { Registers = { new ModuleRegister { Id = RegisterId.Tag, Data = DataType.Asc16, Units = UnitType.Ascii } } }, 0).registers[RegisterId.Tag];
+            Register status = new RegisterUint16(new ModuleRegister { Id = RegisterId.ModuleStatus, Data = DataType.Uint16, Units = UnitType.Hex }, 0, true);
+            var node = new TreeNodeObserver("Ch1:", tag, new List<RegisterSubject> { status }, (n, i) => { });
+            status.Dispose();
+            tag.UpdateFromString("PUMP", true, true);
+            Assert.Equal("Ch1: PUMP", node.Text);
+        }
     
         [Fact]
         public void OverviewScanPollsTheDataAndAChannelClickSelectsItsNode()
@@ -149,6 +178,12 @@ namespace UIConfigurator.Tests
                 Ui.Pump(() => Acms.acms[129].GetRegisterString(BlockId.Ident, RegisterId.SerialNumber) == "777" && abortCount129.Text == "0");
                 Ui.Field<Button>(form, "buttonAcmScan").PerformClick();
                 Assert.Equal(Const.AppState.Idle, form.AppState);
+
+                // Each Detect builds the tab anew and disposes what it built before.
+                Ui.Field<ToolStripMenuItem>(form, "detectToolStripMenuItem").PerformClick();
+                Assert.True(serial129.IsDisposed);
+                Assert.Same(acmTab, Ui.Field<Button>(form, "buttonAcmScan").Parent);
+                Ui.Pump(() => form.AppState == Const.AppState.Idle, 30000);
             }
         }
     }

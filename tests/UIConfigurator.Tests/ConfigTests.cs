@@ -363,9 +363,9 @@ namespace UIConfigurator.Tests
                     Assert.StartsWith("Module Type,DI,Module Type,AI,", rows[7]);
                     Assert.StartsWith("Base Type,universal,", rows[21]);
 
-                    Modules.modules[1].GetRegister(BlockId.ChannelTag, RegisterId.Tag).UpdateFromString("SAVED-2");
+                    Modules.modules[1].GetRegister(BlockId.ChannelTag, RegisterId.Tag).UpdateFromString("SAVED, \"2\"");
                     Menu(form, "saveFileToolStripMenuItem");
-                    Assert.StartsWith("Channel Tag,TAG-1,Channel Tag,SAVED-2,", System.IO.File.ReadAllLines(path)[5]);
+                    Assert.StartsWith("Channel Tag,TAG-1,Channel Tag,\"SAVED, \"\"2\"\"\",,", System.IO.File.ReadAllLines(path)[5]);
                 }
                 using (Form1 form = Ui.Start())
                 {
@@ -374,7 +374,7 @@ namespace UIConfigurator.Tests
                     Assert.Equal(new byte[] { 0, 1 }, Modules.modules.Keys.OrderBy(k => k));
                     Assert.Equal("AI", Reg(1, RegisterId.ModuleType));
                     TreeView tree = F<TreeView>(form, "treeView1");
-                    Assert.Equal(new[] { "Ch1: TAG-1", "Ch2: SAVED-2" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    Assert.Equal(new[] { "Ch1: TAG-1", "Ch2: SAVED, \"2\"" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                     ShowConfig(form, 2);
                     Assert.Equal("AI", F<ComboBox>(form, "comboBoxConfigModuleType").Text);
                     Assert.Equal(Const.AppState.Idle, form.AppState);
@@ -448,6 +448,48 @@ namespace UIConfigurator.Tests
             Assert.Null(found);
             Assert.Equal(Const.ConstraintResult.NoConstraints, Util.FindConstraint(choices, new List<Constraint>(), out found));
             Assert.Null(found);
+        }
+
+        [Fact]
+        public void MiscBitShowsTheLabelsItsConstraintGives()
+        {
+            var misc = new ModuleRegister { Id = RegisterId.Misc, Data = DataType.Uint16, Units = UnitType.Bitmapped2 };
+            misc.Bits2.Add(new Decode2 { Id = 1, Function = "Mode", ValueLo = "range", ValueHi = "trip", Constraints = { new Constraint { Tag = "*all*", ValueLo = "span", ValueHi = "alarm" } } });
+            misc.Bits2.Add(new Decode2 { Id = 2, Function = "Hold", ValueLo = "off", Constraints = { new Constraint { Tag = "*all*", ValueLo = "released" } } });
+            var block = new ModuleBlock { Registers = { misc } };
+            var register = new RegisterUint16(misc, 0, false);
+            var choices = new Dictionary<RegisterId, string> { { RegisterId.Null, "*all*" } };
+            var function = new Label();
+            var off = new RadioButton();
+            var on = new RadioButton();
+
+            ConfigUtil.UpdateMisc(register, 1, function, block, off, on, Const.ConfigUpdateType.ValueDefault, choices);
+            Assert.Equal(new[] { "span", "alarm" }, new[] { off.Text, on.Text });
+            // A bit with no on label of its own or its constraint's cannot be switched on.
+            ConfigUtil.UpdateMisc(register, 2, function, block, off, on, Const.ConfigUpdateType.ValueDefault, choices);
+            Assert.Equal(new[] { "released", "" }, new[] { off.Text, on.Text });
+            Assert.False(function.Enabled);
+        }
+
+        [Fact]
+        public void RegistersKeepWideEnumIdsScaledDefaultsAndHexText()
+        {
+            var wide = new List<Decode> { new Decode { Id = 300, Value = "wide" } };
+            Register enum16 = new RegisterUint16(new ModuleRegister { Id = RegisterId.HazType, Data = DataType.Uint16, Units = UnitType.Enum, Enums = wide }, 0, false);
+            Register enum32 = new RegisterUint32(new ModuleRegister { Id = RegisterId.HazType, Data = DataType.Uint32, Units = UnitType.Enum, Enums = wide }, 0, false);
+            enum16.UpdateFromString("wide");
+            enum32.UpdateFromString("wide");
+            Assert.Equal(new[] { "wide", "wide" }, new[] { enum16.DecodeToString(), enum32.DecodeToString() });
+
+            var scaled = new RegisterUint16(new ModuleRegister { Id = RegisterId.OnThreshold, Data = DataType.Uint16, Units = UnitType.Numeric, Scale = 10, Default = "2.5" }, 0, false);
+            Assert.Equal("2.5", scaled.ToString());
+
+            // Hex registers are saved as "0x..." text, which a file open validates.
+            foreach (DataType data in new[] { DataType.Uint8, DataType.Uint16, DataType.Uint32 })
+            {
+                Register hex = new Block(new ModuleBlock { Registers = { new ModuleRegister { Id = RegisterId.SafeCrc, Data = data, Units = UnitType.Hex } } }, 0).registers[RegisterId.SafeCrc];
+                Assert.True(hex.Validate(hex.DecodeToString()), data.ToString());
+            }
         }
     }
 }

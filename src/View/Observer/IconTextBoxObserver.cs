@@ -76,6 +76,7 @@ namespace UIConfigurator.View.Observer
                 {
                     components.Dispose();
                 }
+                _pic.Dispose();
             }
 
             // Unsubscribe from Observer before being disposed of

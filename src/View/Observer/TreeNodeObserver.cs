@@ -67,14 +67,16 @@ namespace UIConfigurator.View.Observer
         }
 
         /// <summary>
-        /// Any disposed subject clears the tag reference, even when it was a status register, so a
-        /// later non-status notification would fail on the null tag.
+        /// A disposed subject is dropped: the tag reference only when it is the tag register.
         /// </summary>
         public virtual void UpdateObserver(RegisterSubject subject, bool disposed = false)
         {
             if (disposed)
             {
-                _registerChannelTag = null;
+                if (subject == _registerChannelTag)
+                {
+                    _registerChannelTag = null;
+                }
                 _registersModuleStatus.RemoveAll(item => item == subject);
             }
             else

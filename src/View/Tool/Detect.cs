@@ -173,6 +173,10 @@ namespace UIConfigurator.View.Tool
                         catch (Exception ex)
                         {
                             _form.MessageBoxExclamation("Module Detect Create Failure", $"Failed creating module descriptions:\n {ex.Message}");
+                            if (cptResponse.Node == 15)
+                            { // the last module's reply still ends the node scan
+                                DetectGetInfo();
+                            }
                             return;     // leave as unexpeced exception
                         }
                         break;

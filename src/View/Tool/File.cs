@@ -584,7 +584,8 @@ namespace UIConfigurator.View.Tool
                 {
                     while ((row = objReader.ReadLine()) != null && rowIndex <= DtRows)
                     {
-                        columns = row.Split(',');
+                        // A value holding a comma or a quote is saved in quotes
+                        columns = new Microsoft.VisualBasic.FileIO.TextFieldParser(new StringReader(row)) { Delimiters = new[] { "," }, TrimWhiteSpace = false }.ReadFields();
                         for (int colIndex = DtColumnStart; colIndex <= DtColumns; colIndex++)
                         {
                             int colIndexNext = colIndex - 1;
@@ -635,6 +636,10 @@ namespace UIConfigurator.View.Tool
                         if (string.IsNullOrEmpty(strValue))
                         {
                             strBldr.Append(",");
+                        }
+                        else if (strValue.IndexOfAny(new[] { ',', '"' }) >= 0)
+                        {
+                            strBldr.Append("\"" + strValue.Replace("\"", "\"\"") + "\",");
                         }
                         else
                         {
