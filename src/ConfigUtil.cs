@@ -168,10 +168,6 @@ namespace UIConfigurator
           }
         }
       }
-      else
-      {
-        optOn.Text = dec.ValueHi;
-      }
       if (optOff.Text != string.Empty || optOn.Text != string.Empty) fuct.Visible = true;
       if (optOff.Text != string.Empty && optOn.Text != string.Empty) fuct.Enabled = true;
       if (optOff.Text != string.Empty) optOff.Visible = true;

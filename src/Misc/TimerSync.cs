@@ -151,7 +151,6 @@ namespace UIConfigurator.Misc
         private readonly object _obj;
         private DateTime _expectedTick;
 
-        private readonly object _runningLock = new object();
         private readonly object _timerLock = new object();
         private readonly object _tickLock = new object();
 
@@ -220,7 +219,6 @@ namespace UIConfigurator.Misc
         public void Stop()
         {
             lock (_timerLock)
-            lock (_runningLock)
             {
                 Running = false;
                 Dispose();
