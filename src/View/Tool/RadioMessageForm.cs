@@ -1,110 +1,126 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using UIConfigurator.Misc;
+
 namespace UIConfigurator.View.Tool
 {
-    /// <summary>   A radio message form. </summary>
-    partial class RadioMessageForm
+    /// <summary>   A radio message form containing checkboxes. </summary>
+    public partial class RadioMessageForm : Form
     {
-        /// <summary>   Required designer variable. </summary>
-        private System.ComponentModel.IContainer components = null;
+        /// <summary>   The radio message form's check boxes. </summary>
+        private readonly CheckBox[] _checkBoxes;
 
-        /// <summary>   Clean up any resources being used. </summary>
+        /// <summary>   Initializes a new instance of the <see cref="RadioMessageForm"/> class. </summary>
+        public RadioMessageForm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>   Initializes a new instance of the <see cref="RadioMessageForm"/> class. </summary>
         ///
-        /// <param name="disposing">    True to release both managed and unmanaged resources; false to
-        ///                             release only unmanaged resources. </param>
-        protected override void Dispose(bool disposing)
+        /// <param name="title">        The title. </param>
+        /// <param name="checkBoxes">   The check boxes. </param>
+        public RadioMessageForm(string title, CheckBox[] checkBoxes)
         {
-            // InitializeComponent never assigns components, so this check skips it and only the
-            // base dispose runs.
-            if (disposing && (components != null))
+            InitializeComponent();
+
+            _checkBoxes = checkBoxes;
+            buttonApply.Enabled = false; // disabled until a selection is made
+
+            Text = title;
+
+            int cols = 0; // 4 columns per row
+            Point columnPos = new Point(20, 20);
+
+            foreach (var cb in checkBoxes) // Set up the user page selection check boxes
             {
-                components.Dispose();
+                cb.Location = columnPos;
+                cb.CheckedChanged += CheckBox_Changed;
+
+                Controls.Add(cb);
+                columnPos.X += 110;
+                if ((++cols % 4) == 0)
+                {
+                    columnPos = new Point(20, columnPos.Y += 25);
+                }
             }
-            base.Dispose(disposing);
         }
 
-        #region Windows Form Designer generated code
-
-        /// <summary>   
-        /// Required method for Designer support - do not modify the contents of this method with the
-        /// code editor.
-        /// </summary>
-        private void InitializeComponent()
+        /// <summary>   Event handler. Called by checkBox for changed events. </summary>
+        ///
+        /// <param name="sender">    . </param>
+        /// <param name="e">         . </param>
+        private void CheckBox_Changed(object sender, EventArgs e)
         {
-            this.buttonCancel = new System.Windows.Forms.Button();
-            this.buttonApply = new System.Windows.Forms.Button();
-            this.buttonClearAll = new System.Windows.Forms.Button();
-            this.buttonSelectAll = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // buttonCancel
-            // 
-            this.buttonCancel.Location = new System.Drawing.Point(356, 187);
-            this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new System.Drawing.Size(75, 23);
-            this.buttonCancel.TabIndex = 1;
-            this.buttonCancel.Text = "Cancel";
-            this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
-            // 
-            // buttonApply
-            // 
-            this.buttonApply.Location = new System.Drawing.Point(250, 187);
-            this.buttonApply.Name = "buttonApply";
-            this.buttonApply.Size = new System.Drawing.Size(87, 23);
-            this.buttonApply.TabIndex = 0;
-            this.buttonApply.Text = "Apply && Send";
-            this.buttonApply.UseCompatibleTextRendering = true;
-            this.buttonApply.UseVisualStyleBackColor = true;
-            this.buttonApply.Click += new System.EventHandler(this.buttonApply_Click);
-            // 
-            // buttonClearAll
-            // 
-            this.buttonClearAll.Location = new System.Drawing.Point(12, 187);
-            this.buttonClearAll.Name = "buttonClearAll";
-            this.buttonClearAll.Size = new System.Drawing.Size(75, 23);
-            this.buttonClearAll.TabIndex = 2;
-            this.buttonClearAll.Text = "Clear All";
-            this.buttonClearAll.UseVisualStyleBackColor = true;
-            this.buttonClearAll.Click += new System.EventHandler(this.buttonClearAll_Click);
-            // 
-            // buttonSelectAll
-            // 
-            this.buttonSelectAll.Location = new System.Drawing.Point(93, 187);
-            this.buttonSelectAll.Name = "buttonSelectAll";
-            this.buttonSelectAll.Size = new System.Drawing.Size(75, 23);
-            this.buttonSelectAll.TabIndex = 3;
-            this.buttonSelectAll.Text = "Select All";
-            this.buttonSelectAll.UseVisualStyleBackColor = true;
-            this.buttonSelectAll.Click += new System.EventHandler(this.buttonSelectAll_Click);
-            // 
-            // RadioMessageForm
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.ClientSize = new System.Drawing.Size(443, 222);
-            this.Controls.Add(this.buttonSelectAll);
-            this.Controls.Add(this.buttonClearAll);
-            this.Controls.Add(this.buttonApply);
-            this.Controls.Add(this.buttonCancel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "RadioMessageForm";
-            this.ShowIcon = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "RadioMessageForm";
-            this.ResumeLayout(false);
-
+            buttonApply.Enabled = true; // enabled as a selection is made
         }
 
-        #endregion
+        /// <summary>   Event handler. Called by buttonClearAll for click events. </summary>
+        ///
+        /// <param name="sender">    . </param>
+        /// <param name="e">         . </param>
+        private void buttonClearAll_Click(object sender, EventArgs e)
+        {
+            foreach (var ch in _checkBoxes)
+            {
+                ch.Checked = false;
+            }
+        }
 
-        private System.Windows.Forms.Button buttonCancel;
-        /// <summary>
-        /// The constructor that takes check boxes disables it. Any check box change, even clearing
-        /// one, enables it again.
-        /// </summary>
-        private System.Windows.Forms.Button buttonApply;
-        private System.Windows.Forms.Button buttonClearAll;
-        private System.Windows.Forms.Button buttonSelectAll;
+        /// <summary>   Event handler. Called by buttonSelectAll for click events. </summary>
+        ///
+        /// <param name="sender">    . </param>
+        /// <param name="e">         . </param>
+        private void buttonSelectAll_Click(object sender, EventArgs e)
+        {
+            foreach (var ch in _checkBoxes)
+            {
+                if (ch.Enabled)
+                {
+                    ch.Checked = true;
+                }
+            }
+        }
+
+        /// <summary>   Event handler. Called by buttonApply for click events. </summary>
+        ///
+        /// <param name="sender">    . </param>
+        /// <param name="e">         . </param>
+        private void buttonApply_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>   Event handler. Called by buttonCancel for click events. </summary>
+        ///
+        /// <param name="sender">    . </param>
+        /// <param name="e">         . </param>
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+    }
+
+    /// <summary>   A radio message box with check boxes used for command block selection. </summary>
+    public static class RadioMessageBox
+    {
+        /// <summary>   Shows the given title and check boxes. </summary>
+        ///
+        /// <param name="title">        The title. </param>
+        /// <param name="checkBoxes">   The check boxes. </param>
+        ///
+        /// <returns>   A DialogResult. </returns>
+        public static DialogResult Show(string title, CheckBox[] checkBoxes)
+        {
+            using (var form = new RadioMessageForm(title, checkBoxes))
+            {
+                form.ShowDialog();
+                return form.DialogResult;
+            }
+        }
+
     }
 }
