@@ -121,7 +121,7 @@ namespace UIConfigurator.Comms
                 return;
             }
             Cpt request = e.Request;
-            bool dropped = CountError(request, request.TxRetryCount, request.CtpParms.TxRetryLimit);
+            bool dropped = CountError(request, request.TxRetryCount, request.CptParms.TxRetryLimit);
             Failed(request, dropped, () => _form.Upgrade.TxTimeoutHandler(request));
         }
     }
@@ -145,7 +145,7 @@ namespace UIConfigurator.Comms
             Cpt response = e.Response;
             if (!response.IsOk())
             {
-                bool dropped = CountError(request, request.RxRetryCount, request.CtpParms.RxRetryLimit);
+                bool dropped = CountError(request, request.RxRetryCount, request.CptParms.RxRetryLimit);
                 Failed(request, dropped, () => _form.Upgrade.RxTimeoutHandler(request, response));
                 return;
             }

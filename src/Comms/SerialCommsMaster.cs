@@ -57,7 +57,7 @@ namespace UIConfigurator.Comms
             try
             {
                 _port.DiscardInBuffer();
-                _port.WriteTimeout = cpt.CtpParms.TxFailDelay;
+                _port.WriteTimeout = cpt.CptParms.TxFailDelay;
                 _port.Write(txData, 0, txData.Length);
             }
             catch (Exception)
@@ -71,11 +71,11 @@ namespace UIConfigurator.Comms
             int length = 0;
             Stopwatch stopwatch = Stopwatch.StartNew();
             while (length < (length >= 2 && rxData[1] == (cpt.Operation | 0x80) ? 5 : cpt.RxValueCountExpected + 4)
-                   && stopwatch.ElapsedMilliseconds < cpt.CtpParms.RxFailDelay)
+                   && stopwatch.ElapsedMilliseconds < cpt.CptParms.RxFailDelay)
             {
                 try
                 {
-                    _port.ReadTimeout = Math.Max(1, cpt.CtpParms.RxFailDelay - (int)stopwatch.ElapsedMilliseconds);
+                    _port.ReadTimeout = Math.Max(1, cpt.CptParms.RxFailDelay - (int)stopwatch.ElapsedMilliseconds);
                     length += _port.Read(rxData, length, (length < 2 ? 2 : rxData.Length) - length);
                 }
                 catch (TimeoutException)

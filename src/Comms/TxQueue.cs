@@ -115,7 +115,7 @@ namespace UIConfigurator.Comms
                     continue;
                 }
 
-                int bound = cpt.CtpParms.TxFailDelay + cpt.CtpParms.RxFailDelay + 1000;
+                int bound = cpt.CptParms.TxFailDelay + cpt.CptParms.RxFailDelay + 1000;
                 _done.Reset();
                 _master.Transmit(cpt);
                 if (!_done.WaitOne(bound) || !SpinWait.SpinUntil(_master.IsIdle, bound))
@@ -147,19 +147,19 @@ namespace UIConfigurator.Comms
             {
                 Remove(cpt);
                 _rxData(this, rx);
-                Thread.Sleep(cpt.WriteOperation ? cpt.CtpParms.RxWriteSuccessDelay : cpt.CtpParms.RxReadSuccessDelay);
+                Thread.Sleep(cpt.WriteOperation ? cpt.CptParms.RxWriteSuccessDelay : cpt.CptParms.RxReadSuccessDelay);
                 return;
             }
 
             bool dropped;
             if (rx == null)
             {
-                dropped = ++cpt.TxRetryCount >= cpt.CtpParms.TxRetryLimit;
+                dropped = ++cpt.TxRetryCount >= cpt.CptParms.TxRetryLimit;
                 _txTimeout(this, (TxTimeoutEventArgs)_outcome);
             }
             else
             {
-                dropped = ++cpt.RxRetryCount >= cpt.CtpParms.RxRetryLimit;
+                dropped = ++cpt.RxRetryCount >= cpt.CptParms.RxRetryLimit;
                 _rxData(this, rx);
             }
             if (dropped)

@@ -18,7 +18,7 @@ namespace UIConfigurator.Misc
     /// <summary>
     /// Retry limits and delays for requests; the delays are held as plain ints.
     /// </summary>
-    public class CtpParms
+    public class CptParms
     {
         [XmlAttribute("txFailDelay")] public int TxFailDelay { get; set; }
         [XmlAttribute("rxFailDelay")] public int RxFailDelay { get; set; }
@@ -29,13 +29,13 @@ namespace UIConfigurator.Misc
     }
 
     /// <summary>
-    /// Adds nothing to CtpParms; it exists only as a separate type name.
+    /// Adds nothing to CptParms; it exists only as a separate type name.
     /// </summary>
-    public class CptParmsRequest : CtpParms
+    public class CptParmsRequest : CptParms
     {
     }
 
-    public class CptParmsRequestBoot : CtpParms
+    public class CptParmsRequestBoot : CptParms
     {
     }
 }

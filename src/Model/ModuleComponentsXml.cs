@@ -32,11 +32,11 @@ namespace UIConfigurator.Model
         /// </summary>
         [XmlElement("CommsParms")] public CommsParms CommsParms { get; set; }
         /// <summary>
-        /// The element names differ from the CtpParms type name; only the element name in the file
+        /// The element names differ from the CptParms type name; only the element name in the file
         /// matters for loading.
         /// </summary>
-        [XmlElement("CptParmsRequest")] public CtpParms CptParmsRequest { get; set; }
-        [XmlElement("CptParmsRequestBoot")] public CtpParms CptParmsRequestBoot { get; set; }
+        [XmlElement("CptParmsRequest")] public CptParms CptParmsRequest { get; set; }
+        [XmlElement("CptParmsRequestBoot")] public CptParms CptParmsRequestBoot { get; set; }
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace UIConfigurator.Tests
     /// </summary>
     public class ProtocolTests
     {
-        private static readonly CtpParms Parms = new CtpParms { TxFailDelay = 100, RxFailDelay = 100, TxRetryLimit = 3, RxRetryLimit = 3 };
+        private static readonly CptParms Parms = new CptParms { TxFailDelay = 100, RxFailDelay = 100, TxRetryLimit = 3, RxRetryLimit = 3 };
 
         [Fact]
         public void FramesCarryTheirFieldsLittleEndianWithTheModbusCrcLast()

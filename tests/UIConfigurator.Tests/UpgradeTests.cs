@@ -356,7 +356,7 @@ namespace UIConfigurator.Tests
                 Upgrade upgrade = form.Upgrade;
                 var memory = new NvmMemory();
                 memory.AddPage(new NvmPage(0x2000));
-                CtpParms parms = form.ModuleComponents.CptParmsRequest;
+                CptParms parms = form.ModuleComponents.CptParmsRequest;
 
                 // Exit: a failure before the last retry is waited out; the last one moves on.
                 upgrade.AddModule(0, memory, new FwVersion(0x0102), false, false);

@@ -22,7 +22,7 @@ namespace UIConfigurator.Comms.Cpts
 
 		protected ushort ValueCount { get; set; }
 
-		public Misc.CtpParms CtpParms { get; protected set; }
+		public Misc.CptParms CptParms { get; protected set; }
 
 		public byte Exception { get; set; }
 

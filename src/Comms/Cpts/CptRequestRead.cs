@@ -4,9 +4,9 @@ namespace UIConfigurator.Comms.Cpts
 {
 	public class CptRequestRead : Cpt
 	{
-		public CptRequestRead(CtpParms ctpParms, byte node, byte operation, ushort rxValueCountExpected)
+		public CptRequestRead(CptParms cptParms, byte node, byte operation, ushort rxValueCountExpected)
 		{
-			CtpParms = ctpParms;
+			CptParms = cptParms;
 			Node = node;
 			Operation = operation;
 			WriteOperation = false;

@@ -7,9 +7,9 @@ namespace UIConfigurator.Comms.Cpts
         /// <summary>
         /// Sends the first count bytes of values; the reply carries no values.
         /// </summary>
-        public CptRequestWrite(CtpParms ctpParms, byte node, byte operation, byte[] values, ushort count)
+        public CptRequestWrite(CptParms cptParms, byte node, byte operation, byte[] values, ushort count)
         {
-            CtpParms = ctpParms;
+            CptParms = cptParms;
             Node = node;
             Operation = operation;
             WriteOperation = true;
@@ -32,8 +32,8 @@ namespace UIConfigurator.Comms.Cpts
     /// </summary>
     public class CptRequestWriteBoot : CptRequestWrite
     {
-        public CptRequestWriteBoot(CtpParms ctpParms, byte node, byte operation, uint address, byte[] values, ushort count)
-            : base(ctpParms, node, operation, values, count)
+        public CptRequestWriteBoot(CptParms cptParms, byte node, byte operation, uint address, byte[] values, ushort count)
+            : base(cptParms, node, operation, values, count)
         {
             Address = address;
         }
@@ -54,8 +54,8 @@ namespace UIConfigurator.Comms.Cpts
     /// </summary>
     public class CptRequestReadBoot : CptRequestRead
     {
-        public CptRequestReadBoot(CtpParms ctpParms, byte node, byte operation, uint address, ushort count)
-            : base(ctpParms, node, operation, (ushort)(4 + count))
+        public CptRequestReadBoot(CptParms cptParms, byte node, byte operation, uint address, ushort count)
+            : base(cptParms, node, operation, (ushort)(4 + count))
         {
             Address = address;
         }

@@ -17,7 +17,7 @@ namespace UIConfigurator.Comms.Cpts
         /// </summary>
         public CptResponse(Cpt request, byte[] rxData, int length)
         {
-            CtpParms = request.CtpParms;
+            CptParms = request.CptParms;
             bool exception = length >= 2 && rxData[1] == (request.Operation | 0x80);
             int valueCount = exception ? 1 : request.RxValueCountExpected;
             if (length < valueCount + 4 || rxData[0] != request.Node || (rxData[1] & 0x7F) != request.Operation)

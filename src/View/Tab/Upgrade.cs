@@ -931,7 +931,7 @@ namespace UIConfigurator.View.Tab
         {
             try
             {
-                if (cptRequest.TxRetryCount >= cptRequest.CtpParms.TxRetryLimit)
+                if (cptRequest.TxRetryCount >= cptRequest.CptParms.TxRetryLimit)
                 {
                     MessageBoxExclamationNode("Upgrade Error", string.Format("TX Timeout No Response Operation: {0}", cptRequest.Operation), cptRequest.Node);
                     TxQueue.Instance().Clear();
@@ -951,7 +951,7 @@ namespace UIConfigurator.View.Tab
         {
             try
             {
-                if (cptRequest.RxRetryCount >= cptRequest.CtpParms.RxRetryLimit)
+                if (cptRequest.RxRetryCount >= cptRequest.CptParms.RxRetryLimit)
                 {
                     MessageBoxExclamationNode("Upgrade Error", string.Format("RX Timeout No Response Operation: {0}", cptRequest.Operation), cptRequest.Node);
                     TxQueue.Instance().Clear();
@@ -980,8 +980,8 @@ namespace UIConfigurator.View.Tab
                     // Timeouts during exit are ignored until the final retry. This lets the module
                     // restart and answer late. On the final retry the queue is cleared and the
                     // process moves on as if the exit had completed.
-                    if (cptRequest.TxRetryCount == cptRequest.CtpParms.TxRetryLimit - 1
-                     || cptRequest.RxRetryCount == cptRequest.CtpParms.RxRetryLimit - 1)
+                    if (cptRequest.TxRetryCount == cptRequest.CptParms.TxRetryLimit - 1
+                     || cptRequest.RxRetryCount == cptRequest.CptParms.RxRetryLimit - 1)
                     {   //Clear queue to end on next retry.
                         TxQueue.Instance().Clear();
                         ProcessState(cptRequest, _cptDummyResponse);
