@@ -370,8 +370,7 @@ namespace UIConfigurator
 				if (m.IsValueChanged())
 				{
 					firstOne = true;
-					ushort command = 512;
-					Util.SyncModuleStatus(m, command.ToString());									// Send configure signal to the module
+					Util.SyncModuleStatus(m, ((int)ModuleStatus.ConfigMissmatch).ToString());			// Send configure signal to the module
 				}
 			}
 
@@ -557,9 +556,9 @@ namespace UIConfigurator
 			// detail - Surge Suppressor Fitted
 			if (module.GetRegister(BlockId.Data, RegisterId.ModuleStatus, out test))
 			{
-				// Bit 0x0040 of ModuleStatus is tested to choose between "not fitted" and
+				// The SurgeFitted bit of ModuleStatus is tested to choose between "not fitted" and
 				// "fitted".
-				bitTextBoxObserver_DetailSurge.SubscribeBit(new List<RegisterSubject>{test}, 0x0040, "not fitted", "fitted");
+				bitTextBoxObserver_DetailSurge.SubscribeBit(new List<RegisterSubject>{test}, (uint)ModuleStatus.SurgeFitted, "not fitted", "fitted");
 			}
 
 			// detail - processor relay Fitted
@@ -567,7 +566,7 @@ namespace UIConfigurator
 			acm = Util.GetAcmFromModuleNode(15);
 			if (acm != null && acm.GetRegister(BlockId.StatusLong, RegisterId.ModuleStatus, out test))
 			{
-				bitTextBoxObserver_DetailProcRelay.SubscribeBit(new List<RegisterSubject>{test}, 0x0040, "relay not fitted", "relay fitted");
+				bitTextBoxObserver_DetailProcRelay.SubscribeBit(new List<RegisterSubject>{test}, (uint)ModuleStatus.ProcesAlarmRelaysFitted, "relay not fitted", "relay fitted");
 			}
 			
 			// detail - Status

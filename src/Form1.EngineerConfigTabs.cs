@@ -236,7 +236,7 @@ namespace UIConfigurator
             byte[] data = new byte[128];
             ushort size = 0;
             module.blocks[BlockId.Ident].UpdateToComms(data, ref size);
-            TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, 2, data, size));
+            TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.IdentWrite, data, size));
         }
 
         private void buttonEngScan_Click(object sender, EventArgs e)
@@ -271,7 +271,7 @@ namespace UIConfigurator
             byte[] data = new byte[0];
             if (module != null)
             {
-                TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, 16, data, 0));
+                TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.ResetModule, data, 0));
             }
         }
 
@@ -293,7 +293,7 @@ namespace UIConfigurator
             byte[] data = new byte[0];
             if (module  != null)
             {
-                TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, 15, data, 0));
+                TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.EraseAbortData, data, 0));
             }
         }
 
@@ -312,7 +312,7 @@ namespace UIConfigurator
             data = BitConverter.GetBytes(devOp);
             if (module != null)
             {
-                TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, 30, data, 2));
+                TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.WriteDevOperation, data, 2));
             }
         }
 
@@ -331,11 +331,11 @@ namespace UIConfigurator
                 {
                     // These indexing calls throw KeyNotFoundException if the module does not have
                     // one of the blocks.
-                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, 0 + 7, module.blocks[BlockId.Data].ReadRange));
-                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, 16 + 6, module.blocks[BlockId.StatusLong].ReadRange));
-                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, 0 + 1, module.blocks[BlockId.Ident].ReadRange));
-                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, 0 + 13, module.blocks[BlockId.SafeAbortData].ReadRange));
-                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, 0 + 14, module.blocks[BlockId.HazAbortData].ReadRange));
+                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.Data, module.blocks[BlockId.Data].ReadRange));
+                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.StatusLong, module.blocks[BlockId.StatusLong].ReadRange));
+                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.Ident, module.blocks[BlockId.Ident].ReadRange));
+                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.SafeAbortData, module.blocks[BlockId.SafeAbortData].ReadRange));
+                    TxQueue.Instance().AddLast(new CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.HazAbortData, module.blocks[BlockId.HazAbortData].ReadRange));
                 }
             }
 

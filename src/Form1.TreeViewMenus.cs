@@ -643,7 +643,7 @@ namespace UIConfigurator
                         data[0] = Convert.ToByte(checkBoxes[m.Node].Checked);
                         // The write is only queued here. The state goes back to Idle right after
                         // queuing, not after the transmission has finished.
-                        TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, m.Node, 6, data, 1));
+                        TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, m.Node, (byte)BlockId.ConfigLockWrite, data, 1));
 
                         SyncModelFromUnit(m);
                     }
@@ -691,7 +691,7 @@ namespace UIConfigurator
                         {
                             // The erase request carries an empty payload with length 0.
                             byte[] data = new byte[0];
-                            TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, m.Node, 5, data, 0));
+                            TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, m.Node, (byte)BlockId.ConfigErase, data, 0));
                             
                             SyncModelFromUnit(m);
                         }

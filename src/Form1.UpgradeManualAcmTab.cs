@@ -691,7 +691,7 @@ namespace UIConfigurator
 
             foreach (Model.Module acm in Model.Acms.acms.Values)
             {
-                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestWrite(ModuleComponents.CptParmsRequest, acm.Node, 15, data, 0));
+                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestWrite(ModuleComponents.CptParmsRequest, acm.Node, (byte)Model.BlockId.EraseAbortData, data, 0));
             }
         }
 
@@ -732,7 +732,7 @@ namespace UIConfigurator
 
                     block.UpdateToComms(data, ref size);
 
-                    TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestWrite(ModuleComponents.CptParmsRequest, acm.Node, 2, data, size));
+                    TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestWrite(ModuleComponents.CptParmsRequest, acm.Node, (byte)Model.BlockId.IdentWrite, data, size));
                 }
             }
         }
@@ -774,14 +774,14 @@ namespace UIConfigurator
             // link is slower than TxScanTime, the queue grows.
             foreach (Model.Module acm in Model.Acms.acms.Values)
             {
-                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, acm.Node, 1, acm.blocks[Model.BlockId.Ident].ReadRange));
-                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, acm.Node, 13, acm.blocks[Model.BlockId.SafeAbortData].ReadRange));
-                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, acm.Node, 14, acm.blocks[Model.BlockId.HazAbortData].ReadRange));
+                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, acm.Node, (byte)Model.BlockId.Ident, acm.blocks[Model.BlockId.Ident].ReadRange));
+                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, acm.Node, (byte)Model.BlockId.SafeAbortData, acm.blocks[Model.BlockId.SafeAbortData].ReadRange));
+                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, acm.Node, (byte)Model.BlockId.HazAbortData, acm.blocks[Model.BlockId.HazAbortData].ReadRange));
             }
 
             foreach (Model.Module module in Model.Modules.modules.Values)
             {
-                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, 7, module.blocks[Model.BlockId.Data].ReadRange));
+                TxQueue.Instance().AddLast(new Comms.Cpts.CptRequestRead(ModuleComponents.CptParmsRequest, module.Node, (byte)Model.BlockId.Data, module.blocks[Model.BlockId.Data].ReadRange));
             }
         } 
 

@@ -353,9 +353,9 @@ namespace UIConfigurator
             // has to be chosen again.
             this.checkBox_UpgradeAutoOverride.Checked = false;
 
-            // Manual upgrade, verify and override appear only at password level 3 or above. Below
+            // Manual upgrade, verify and override appear only at the RALREVAN password level. Below
             // that, only the auto upgrade stays available.
-            if ((int)Pass.PasswordLevel >= 3)
+            if (Pass.PasswordLevel >= Const.PasswordLevel.RALREVAN)
             {
                 this.groupBox_ManualUpgrade.Show();
                 this.checkBox_UpgradeAutoVerify.Show();

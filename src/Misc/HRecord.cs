@@ -54,7 +54,7 @@ namespace UIConfigurator.Misc
                         // Lines without a leading colon are skipped.
                         if (line.StartsWith(":"))
                         {
-                            switch (line.Substring(7, 2)) // REC_TYPE
+                            switch (line.Substring(REC_TYPE_START, 2))
                             {
                                 case "00": // data record
                                     uint pageAddress;

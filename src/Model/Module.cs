@@ -52,7 +52,7 @@ namespace UIConfigurator.Model
             if (moduleType == ModuleType.ACM)
             {
                 // ACM doesn't response with status immediately
-                Util.SyncModuleStatus(this, 256.ToString());
+                Util.SyncModuleStatus(this, ((int)ModuleStatus.Unconfigured).ToString());
             }
         }
 

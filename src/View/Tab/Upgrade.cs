@@ -840,7 +840,7 @@ namespace UIConfigurator.View.Tab
         private void TxBootReadIdent(byte node)
         {
             TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest,
-                node, (byte)BlockId.BootReadIdent, 3));
+                node, (byte)BlockId.BootReadIdent, (ushort)CommsDataSize.BootReadIdent));
         }
 
         /// <summary>
@@ -865,7 +865,7 @@ namespace UIConfigurator.View.Tab
         private void TxBootReadNvmStatus(byte node)
         {
             TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest,
-                node, (byte)BlockId.BootReadNvmStatus, 1));
+                node, (byte)BlockId.BootReadNvmStatus, (ushort)CommsDataSize.BootReadNvmStatus));
         }
 
         /// <summary>
@@ -920,7 +920,7 @@ namespace UIConfigurator.View.Tab
                 node = (byte)(node % 32);
 
             TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest,
-                node, (byte)BlockId.Ident, 20));
+                node, (byte)BlockId.Ident, (ushort)CommsDataSize.ReadIdent));
         }
 
         /// <summary>

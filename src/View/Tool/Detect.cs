@@ -81,7 +81,7 @@ namespace UIConfigurator.View.Tool
                 // and those checks must change together.
                 for (byte node = 0; node < 16; node++)
                 {
-                    TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest, node, 3, 22));
+                    TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest, node, (byte)BlockId.Config, (ushort)CommsDataSize.ReadConfig));
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace UIConfigurator.View.Tool
                 // UI modules get one Ident read. ACMs get a status read, an Ident read and an
                 // empty write, in that order.
                 TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest, module.Node, 
-                                                1, 
+                                                (byte)BlockId.Ident, 
                                                 module.blocks[BlockId.Ident].ReadRange));
 
                 _form.SyncModelFromUnit(module);
@@ -230,17 +230,17 @@ namespace UIConfigurator.View.Tool
             { // get ACM module info 
                 // get the current status first to prioritise hearbeat
                 TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest, acm.Node, 
-                                                22, 
+                                                (byte)BlockId.StatusLong, 
                                                 acm.blocks[BlockId.StatusLong].ReadRange));
 
                 TxQueue.Instance().AddLast(new CptRequestRead(_form.ModuleComponents.CptParmsRequest, acm.Node, 
-                                                1, 
+                                                (byte)BlockId.Ident, 
                                                 acm.blocks[BlockId.Ident].ReadRange));
 
                 // Send a consecutive write command, with no changes, in order to 'cleanly' initialise modules echo address
                 byte[] data = new byte[0];
                 TxQueue.Instance().AddLast(new CptRequestWrite(_form.ModuleComponents.CptParmsRequest, acm.Node, 
-                                                5, data, 0));
+                                                (byte)BlockId.ConfigErase, data, 0));
             }
 
             // The state changes only after all info requests are queued, and both handlers route

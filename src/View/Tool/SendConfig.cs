@@ -73,7 +73,7 @@ namespace UIConfigurator.View.Tool
                     // The lock register's text must parse as a value from 0 to 255, or Convert
                     // throws.
                     lockValue[0] = Convert.ToByte(lockRegister.ToString());
-                    TxQueue.Instance().AddLast(new CptRequestWrite(_form.ModuleComponents.CptParmsRequest, module.Node, 6, lockValue, 1));
+                    TxQueue.Instance().AddLast(new CptRequestWrite(_form.ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.ConfigLockWrite, lockValue, 1));
                 }
 
                 _form.SyncModelFromUnit(module); // reflect that changes have been made at module level
