@@ -47,10 +47,10 @@ namespace UIConfigurator
           }
         }
       }
-      var c = Util.FindConstraint(configConstraints, moduleRegister.Constraints, out Constraint _constraint);
-      if (_constraint != null && _constraint.Alias != null)
+      var c = Util.FindConstraint(configConstraints, moduleRegister.Constraints, out Constraint registerConstraint);
+      if (registerConstraint != null && registerConstraint.Alias != null)
       {
-        label.Text = _constraint.Alias;
+        label.Text = registerConstraint.Alias;
       }
       else if (moduleRegister.Alias != null)
       {
@@ -113,10 +113,10 @@ namespace UIConfigurator
     /// Shows one bit of a register as an off/on radio pair. The caption control is enabled only
     /// when both sides have text, so the bit can be changed only when both states have a label.
     /// </summary>
-    public static void UpdateMisc(Register register, byte mask, Control fuct, ModuleBlock moduleBlock, RadioButton optOff, RadioButton optOn, Const.ConfigUpdateType configUpdateType, Dictionary<RegisterId, string > configConstraints)
+    public static void UpdateMisc(Register register, byte mask, Control functionGroup, ModuleBlock moduleBlock, RadioButton optOff, RadioButton optOn, Const.ConfigUpdateType configUpdateType, Dictionary<RegisterId, string > configConstraints)
     {
-      fuct.Visible = false;
-      fuct.Enabled = false;
+      functionGroup.Visible = false;
+      functionGroup.Enabled = false;
       optOff.Visible = false;
       optOn.Visible = false;
       optOff.TabStop = false;
@@ -135,14 +135,14 @@ namespace UIConfigurator
         optOff.Checked = true;
         return;
       }
-      fuct.Text = dec.Function;
+      functionGroup.Text = dec.Function;
       optOff.Text = dec.ValueLo;
       optOn.Text = dec.ValueHi;
       Const.ConstraintResult cr = Util.FindConstraint(configConstraints, dec.Constraints, out Constraint constraint);
       // An excluded bit is shown but fixed at its off state, and the on button stays hidden.
       if (cr == Const.ConstraintResult.Exclude)
       {
-        fuct.Visible = true;
+        functionGroup.Visible = true;
         optOff.Checked = true;
         optOff.Visible = true;
         return;
@@ -168,11 +168,11 @@ namespace UIConfigurator
           }
         }
       }
-      if (optOff.Text != string.Empty || optOn.Text != string.Empty) fuct.Visible = true;
-      if (optOff.Text != string.Empty && optOn.Text != string.Empty) fuct.Enabled = true;
+      if (optOff.Text != string.Empty || optOn.Text != string.Empty) functionGroup.Visible = true;
+      if (optOff.Text != string.Empty && optOn.Text != string.Empty) functionGroup.Enabled = true;
       if (optOff.Text != string.Empty) optOff.Visible = true;
       if (optOn.Text != string.Empty) optOn.Visible = true;
-      if (fuct.Visible)
+      if (functionGroup.Visible)
       {
         switch (configUpdateType)
         {

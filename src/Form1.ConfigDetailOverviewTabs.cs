@@ -451,79 +451,79 @@ namespace UIConfigurator
 			moduleNodeDetail = module.Node;
 			buttonDetailScan.Tag = module;
 
-			Register test;
+			Register register;
 
 			// Observer data labels
-			if (module.GetRegister(BlockId.BackplaneTag, RegisterId.Tag, out test))
+			if (module.GetRegister(BlockId.BackplaneTag, RegisterId.Tag, out register))
 			{
-				textBoxDetailObserverBpTag.Subscribe(new List<RegisterSubject>{test}, false, false, ",");
+				textBoxDetailObserverBpTag.Subscribe(new List<RegisterSubject>{register}, false, false, ",");
 			}
 
 			textBoxDetailObserverBpTag.ReadOnly = true;
 
 			textBoxDetailProduct.Text = MyProductName;
 			// detail - Channel
-			if (module.GetRegister(BlockId.Data, RegisterId.ModuleStatus, out test))
+			if (module.GetRegister(BlockId.Data, RegisterId.ModuleStatus, out register))
 			{
 				detailGroupBoxChannelx.Text = string.Format("Channel {0}", module.Channel);
 			}
 
-			if (module.GetRegister(BlockId.ChannelTag, RegisterId.Tag, out test))
+			if (module.GetRegister(BlockId.ChannelTag, RegisterId.Tag, out register))
 			{
-				textBoxObserverDetailChannelTag.Subscribe(new List<RegisterSubject>{test}, false, false, ",");
+				textBoxObserverDetailChannelTag.Subscribe(new List<RegisterSubject>{register}, false, false, ",");
 			}
 			textBoxObserverDetailChannelTag.ReadOnly = true;
 
-			if (module.GetRegister(BlockId.Data, RegisterId.ModuleStatus, out test))
+			if (module.GetRegister(BlockId.Data, RegisterId.ModuleStatus, out register))
 			{
-				textBoxObserverDetailState.Subscribe(new List<RegisterSubject>{test}, true);
+				textBoxObserverDetailState.Subscribe(new List<RegisterSubject>{register}, true);
 			}
 
 			// detail - Module Type, Field Safe, Haz System
-			if (module.GetRegister(BlockId.Config, RegisterId.ModuleType, out test))
+			if (module.GetRegister(BlockId.Config, RegisterId.ModuleType, out register))
 			{
-				textBoxObserverDetailType.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+				textBoxObserverDetailType.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 			}
 			textBoxObserverDetailType.ReadOnly = true;
 
-			if (module.GetRegister(BlockId.Config, RegisterId.HazType, out test))
+			if (module.GetRegister(BlockId.Config, RegisterId.HazType, out register))
 			{
-				textBoxObserverDetailField.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+				textBoxObserverDetailField.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 			}
 			textBoxObserverDetailField.ReadOnly = true;
 
-			if (module.GetRegister(BlockId.Config, RegisterId.SafeType, out test))
+			if (module.GetRegister(BlockId.Config, RegisterId.SafeType, out register))
 			{
-				textBoxObserverDetailSystem.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+				textBoxObserverDetailSystem.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 			}
 			textBoxObserverDetailSystem.ReadOnly = true;
 
 			// detail - Value
-			if (module.GetRegister(BlockId.Data, RegisterId.PrimaryData, out test))
+			if (module.GetRegister(BlockId.Data, RegisterId.PrimaryData, out register))
 			{
-				textBoxObserverDetailValue.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+				textBoxObserverDetailValue.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 			}
 			textBoxObserverDetailValue.ReadOnly = true;
 
 			// detail - HardwareVersion, SerialNumber, SoftwareVersion
-			if (module.GetRegister(BlockId.Ident, RegisterId.HardwareVer, out test))
+			if (module.GetRegister(BlockId.Ident, RegisterId.HardwareVer, out register))
 			{
-				textBoxObserverDetailHwVer.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+				textBoxObserverDetailHwVer.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 			}
 			textBoxObserverDetailHwVer.ReadOnly = true;
-			if (module.GetRegister(BlockId.Ident, RegisterId.SerialNumber, out test))
+			if (module.GetRegister(BlockId.Ident, RegisterId.SerialNumber, out register))
 			{
-				textBoxObserverDetailSerNum.Subscribe(new List<RegisterSubject>{test}, false, false, ",");
+				textBoxObserverDetailSerNum.Subscribe(new List<RegisterSubject>{register}, false, false, ",");
 			}
 			textBoxObserverDetailSerNum.ReadOnly = true;
-			if (module.GetRegister(BlockId.Ident, RegisterId.SafeVer, out test))
+			if (module.GetRegister(BlockId.Ident, RegisterId.SafeVer, out register))
 			{
-				textBoxObserverDetailSafeVer.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+				textBoxObserverDetailSafeVer.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 			}
 			textBoxObserverDetailSafeVer.ReadOnly = true;
-			if (module.GetRegister(BlockId.Ident, RegisterId.HazVer, out test))
+			if (module.GetRegister(BlockId.Ident, RegisterId.HazVer, out register))
 			{
-				textBoxObserverDetailHazVer.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+				textBoxObserverDetailHazVer.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 			}
 			textBoxObserverDetailHazVer.ReadOnly = true;
 
@@ -536,43 +536,43 @@ namespace UIConfigurator
 				int start = (module.Node / 4) * 4 + 1;
 				int end = start + 4 - 1;
 				groupBox_ACM_Identification.Text = string.Format("DMx Identification (channels {0}-{1})", start, end);
-				if (acm.GetRegister(BlockId.Ident, RegisterId.HardwareVer, out test))
+				if (acm.GetRegister(BlockId.Ident, RegisterId.HardwareVer, out register))
 				{
-					textBoxObserverDetailAcmHwVer.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+					textBoxObserverDetailAcmHwVer.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 				}
 				textBoxObserverDetailAcmHwVer.ReadOnly = true;
-				if (acm.GetRegister(BlockId.Ident, RegisterId.SerialNumber, out test))
+				if (acm.GetRegister(BlockId.Ident, RegisterId.SerialNumber, out register))
 				{
-					textBoxObserverDetailAcmSerNum.Subscribe(new List<RegisterSubject>{test}, false, false, ",");
+					textBoxObserverDetailAcmSerNum.Subscribe(new List<RegisterSubject>{register}, false, false, ",");
 				}
 				textBoxObserverDetailAcmSerNum.ReadOnly = true;
-				if (acm.GetRegister(BlockId.Ident, RegisterId.SafeVer, out test))
+				if (acm.GetRegister(BlockId.Ident, RegisterId.SafeVer, out register))
 				{
-					textBoxObserverDetailAcmSafeVer.Subscribe(new List<RegisterSubject>{test}, true, false, ",");
+					textBoxObserverDetailAcmSafeVer.Subscribe(new List<RegisterSubject>{register}, true, false, ",");
 				}
 				textBoxObserverDetailAcmSafeVer.ReadOnly = true;
 			}
 			
 			// detail - Surge Suppressor Fitted
-			if (module.GetRegister(BlockId.Data, RegisterId.ModuleStatus, out test))
+			if (module.GetRegister(BlockId.Data, RegisterId.ModuleStatus, out register))
 			{
 				// The SurgeFitted bit of ModuleStatus is tested to choose between "not fitted" and
 				// "fitted".
-				bitTextBoxObserver_DetailSurge.SubscribeBit(new List<RegisterSubject>{test}, (uint)ModuleStatus.SurgeFitted, "not fitted", "fitted");
+				bitTextBoxObserver_DetailSurge.SubscribeBit(new List<RegisterSubject>{register}, (uint)ModuleStatus.SurgeFitted, "not fitted", "fitted");
 			}
 
 			// detail - processor relay Fitted
 			// process relay is hosted on Ch16 so read registers from that module
 			acm = Util.GetAcmFromModuleNode(15);
-			if (acm != null && acm.GetRegister(BlockId.StatusLong, RegisterId.ModuleStatus, out test))
+			if (acm != null && acm.GetRegister(BlockId.StatusLong, RegisterId.ModuleStatus, out register))
 			{
-				bitTextBoxObserver_DetailProcRelay.SubscribeBit(new List<RegisterSubject>{test}, (uint)ModuleStatus.ProcesAlarmRelaysFitted, "relay not fitted", "relay fitted");
+				bitTextBoxObserver_DetailProcRelay.SubscribeBit(new List<RegisterSubject>{register}, (uint)ModuleStatus.ProcesAlarmRelaysFitted, "relay not fitted", "relay fitted");
 			}
 			
 			// detail - Status
-			if (module.GetRegister(BlockId.StatusLong, RegisterId.ModuleStatus, out test))
+			if (module.GetRegister(BlockId.StatusLong, RegisterId.ModuleStatus, out register))
 			{
-				textBoxObserverDetailStatus.Subscribe(new List<RegisterSubject>{test}, true, false, "\r\n");
+				textBoxObserverDetailStatus.Subscribe(new List<RegisterSubject>{register}, true, false, "\r\n");
 			}
 		}
 		#endregion
@@ -663,13 +663,13 @@ namespace UIConfigurator
 				// up the tree node through it, so the group box and every child control get the
 				// same value.
 				groupBoxChannel.Tag = i + 1;											// the channel number
-				EventHandler el0 = new EventHandler(this.groupBox_Overview_Click);
-				groupBoxChannel.Click += el0;
+				EventHandler clickHandler = new EventHandler(this.groupBox_Overview_Click);
+				groupBoxChannel.Click += clickHandler;
 
 				foreach (Control child in groupBoxChannel.Controls)
 				{
 					child.Tag = i + 1;														// the channel number
-					child.Click += el0;
+					child.Click += clickHandler;
 				}
 
 				// every 2 inits add in a paired indicator to the right of the GroupBox

@@ -22,141 +22,141 @@ namespace UIConfigurator
     {
         GroupBox CreateOverviewTable(byte node, ref Point loc)
         {
-            GroupBox group_box = new GroupBox();
+            GroupBox groupBox = new GroupBox();
             // The height is 212 - 64 = 148 px, which fits six rows at 21 px each, starting from y
             // = 19.
-            group_box.Size = new Size(192, 212 - 64);
-            group_box.Location = loc;
-            group_box.Text = "Channel " + (node + 1);
-            group_box.Name = group_box.Text;
+            groupBox.Size = new Size(192, 212 - 64);
+            groupBox.Location = loc;
+            groupBox.Text = "Channel " + (node + 1);
+            groupBox.Name = groupBox.Text;
 
-            Point loc1 = new Point(6, 19);
+            Point groupLoc = new Point(6, 19);
             Size inc = new Size(0, 21);
             Size size = new Size(100, 20);
-            int loc2 = 80;
+            int offset = 80;
 
-            Label lbl25 = new Label()
+            Label labelChannelTag = new Label()
             {
                 AutoSize = true,
-                Location = loc1,
+                Location = groupLoc,
                 Text = "Channel Tag"
             };
-            group_box.Controls.Add(lbl25);
+            groupBox.Controls.Add(labelChannelTag);
 
             // Each observer's Name is set to its label text. UpdateOverviewTable and
             // ResetOverviewTable find the boxes by these exact strings, so the labels and the
             // lookups must be changed together.
-            TextBoxObserver textBox31 = new TextBoxObserver()
+            TextBoxObserver textBoxChannelTag = new TextBoxObserver()
             {
-                Name = lbl25.Text,
+                Name = labelChannelTag.Text,
                 Size = size,
-                Location = new Point(lbl25.Location.X + loc2, lbl25.Location.Y - 3),
+                Location = new Point(labelChannelTag.Location.X + offset, labelChannelTag.Location.Y - 3),
                 ReadOnly = true
             };
-            group_box.Controls.Add(textBox31);
-            loc1 = Point.Add(loc1, inc);
+            groupBox.Controls.Add(textBoxChannelTag);
+            groupLoc = Point.Add(groupLoc, inc);
 
-            Label lbl24 = new Label()
+            Label labelModuleState = new Label()
             {
                 AutoSize = true,
-                Location = loc1,
+                Location = groupLoc,
                 Text = "Module State"
             };
-            group_box.Controls.Add(lbl24);
+            groupBox.Controls.Add(labelModuleState);
 
-            StateIconTextBoxObserver textBox30 = new StateIconTextBoxObserver()
+            StateIconTextBoxObserver textBoxModuleState = new StateIconTextBoxObserver()
             {
-                Name = lbl24.Text,
+                Name = labelModuleState.Text,
                 Size = size,
-                Location = new Point(lbl24.Location.X + loc2, lbl24.Location.Y - 3),
+                Location = new Point(labelModuleState.Location.X + offset, labelModuleState.Location.Y - 3),
                 ReadOnly = true
             };
-            group_box.Controls.Add(textBox30);
-            loc1 = Point.Add(loc1, inc);
+            groupBox.Controls.Add(textBoxModuleState);
+            groupLoc = Point.Add(groupLoc, inc);
 
-            Label lbl27 = new Label()
+            Label labelModuleType = new Label()
             {
                 AutoSize = true,
-                Location = loc1,
+                Location = groupLoc,
                 Text = "Module Type"
             };
-            group_box.Controls.Add(lbl27);
+            groupBox.Controls.Add(labelModuleType);
 
-            TextBoxObserver textBox33 = new TextBoxObserver()
+            TextBoxObserver textBoxModuleType = new TextBoxObserver()
             {
-                Name = lbl27.Text,
+                Name = labelModuleType.Text,
                 Size = size,
-                Location = new Point(lbl27.Location.X + loc2, lbl27.Location.Y - 3),
+                Location = new Point(labelModuleType.Location.X + offset, labelModuleType.Location.Y - 3),
                 ReadOnly = true
             };
-            group_box.Controls.Add(textBox33);
-            loc1 = Point.Add(loc1, inc);
+            groupBox.Controls.Add(textBoxModuleType);
+            groupLoc = Point.Add(groupLoc, inc);
 
-            Label lbl6 = new Label()
+            Label labelFieldMode = new Label()
             {
                 AutoSize = true,
-                Location = loc1,
+                Location = groupLoc,
                 Text = "Field Mode"
             };
-            group_box.Controls.Add(lbl6);
+            groupBox.Controls.Add(labelFieldMode);
 
-            TextBoxObserver textBox12 = new TextBoxObserver()
+            TextBoxObserver textBoxFieldMode = new TextBoxObserver()
             {
-                Name = lbl6.Text,
+                Name = labelFieldMode.Text,
                 Size = size,
-                Location = new Point(lbl6.Location.X + loc2, lbl6.Location.Y - 3),
+                Location = new Point(labelFieldMode.Location.X + offset, labelFieldMode.Location.Y - 3),
                 ReadOnly = true
             };
-            group_box.Controls.Add(textBox12);
-            loc1 = Point.Add(loc1, inc);
+            groupBox.Controls.Add(textBoxFieldMode);
+            groupLoc = Point.Add(groupLoc, inc);
 
-            Label lbl7 = new Label()
+            Label labelSystemMode = new Label()
             {
                 AutoSize = true,
-                Location = loc1,
+                Location = groupLoc,
                 Text = "System Mode"
             };
-            group_box.Controls.Add(lbl7);
+            groupBox.Controls.Add(labelSystemMode);
 
-            TextBoxObserver textBox13 = new TextBoxObserver()
+            TextBoxObserver textBoxSystemMode = new TextBoxObserver()
             {
-                Name = lbl7.Text,
+                Name = labelSystemMode.Text,
                 Size = size,
-                Location = new Point(lbl7.Location.X + loc2, lbl7.Location.Y - 3),
+                Location = new Point(labelSystemMode.Location.X + offset, labelSystemMode.Location.Y - 3),
                 ReadOnly = true
             };
-            group_box.Controls.Add(textBox13);
-            loc1 = Point.Add(loc1, inc);
+            groupBox.Controls.Add(textBoxSystemMode);
+            groupLoc = Point.Add(groupLoc, inc);
 
-            Label lbl15 = new Label()
+            Label labelSystemValue = new Label()
             {
                 AutoSize = true,
-                Location = loc1,
+                Location = groupLoc,
                 Text = "System Value"
             };
-            group_box.Controls.Add(lbl15);
+            groupBox.Controls.Add(labelSystemValue);
 
-            TextBoxObserver textBox21 = new TextBoxObserver()
+            TextBoxObserver textBoxSystemValue = new TextBoxObserver()
             {
-                Name = lbl15.Text,
+                Name = labelSystemValue.Text,
                 Size = size,
-                Location = new Point(lbl15.Location.X + loc2, lbl15.Location.Y - 3),
+                Location = new Point(labelSystemValue.Location.X + offset, labelSystemValue.Location.Y - 3),
                 ReadOnly = true
             };
-            group_box.Controls.Add(textBox21);
-            loc1 = Point.Add(loc1, inc);
+            groupBox.Controls.Add(textBoxSystemValue);
+            groupLoc = Point.Add(groupLoc, inc);
 
-            loc.X += group_box.Size.Width + 10;
+            loc.X += groupBox.Size.Width + 10;
             // Four group boxes sit side by side in each row. After every fourth channel the next
             // box starts back at x = 10, one box height plus 4 px lower. Because loc is passed by
             // ref, the caller must keep passing the same Point for channels in order.
             if ((node + 1) % 4 == 0)
             {
                 loc.X = 10;
-                loc.Y += group_box.Size.Height + 4;
+                loc.Y += groupBox.Size.Height + 4;
             }
 
-            return group_box;
+            return groupBox;
         }
         // Updates the Over panel
         // Connects the registers to the relevant text boxes
@@ -221,23 +221,23 @@ namespace UIConfigurator
 
         void ResetOverviewTable(GroupBox groupBox)
         {
-            TextBoxObserver box1 = (TextBoxObserver)groupBox.Controls["Channel Tag"];
-            box1.Unsubscribe();
+            TextBoxObserver channelTagBox = (TextBoxObserver)groupBox.Controls["Channel Tag"];
+            channelTagBox.Unsubscribe();
 
-            IconTextBoxObserver box2 = (IconTextBoxObserver)groupBox.Controls["Module State"];
-            box2.Unsubscribe();
+            IconTextBoxObserver moduleStateBox = (IconTextBoxObserver)groupBox.Controls["Module State"];
+            moduleStateBox.Unsubscribe();
 
-            TextBoxObserver box3 = (TextBoxObserver)groupBox.Controls["Module Type"];
-            box3.Unsubscribe();
+            TextBoxObserver moduleTypeBox = (TextBoxObserver)groupBox.Controls["Module Type"];
+            moduleTypeBox.Unsubscribe();
 
-            TextBoxObserver box4 = (TextBoxObserver)groupBox.Controls["Field Mode"];
-            box4.Unsubscribe();
+            TextBoxObserver fieldModeBox = (TextBoxObserver)groupBox.Controls["Field Mode"];
+            fieldModeBox.Unsubscribe();
 
-            TextBoxObserver box5 = (TextBoxObserver)groupBox.Controls["System Mode"];
-            box5.Unsubscribe();
+            TextBoxObserver systemModeBox = (TextBoxObserver)groupBox.Controls["System Mode"];
+            systemModeBox.Unsubscribe();
 
-            TextBoxObserver box6 = (TextBoxObserver)groupBox.Controls["System Value"];
-            box6.Unsubscribe();
+            TextBoxObserver systemValueBox = (TextBoxObserver)groupBox.Controls["System Value"];
+            systemValueBox.Unsubscribe();
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace UIConfigurator
 
             // The root icon starts at 6 and takes the lowest status index among all modules, so
             // the root shows the lowest-numbered state of any channel.
-            int i = 6;
+            int rootImageIndex = 6;
 
             // The status images are appended on every rebuild. The indexes stay valid only if
             // moduleStateImgs occupy the first slots of the list.
@@ -316,16 +316,16 @@ namespace UIConfigurator
                 }
                 // Modules without a tag or status register get no tree node, but their status
                 // index still counts toward the root icon.
-                i = Math.Min(i, imageIndex);
+                rootImageIndex = Math.Min(rootImageIndex, imageIndex);
             }
 
             // With no modules the loop never lowers the index, so the root icon is set to 0 here
             // instead of staying at the starting value of 6.
-            if ( Modules.modules.Count == 0 ) { i = 0; }
+            if ( Modules.modules.Count == 0 ) { rootImageIndex = 0; }
             ToolTipUpdateTreeView(treeView1.Nodes);
 
-            root.ImageIndex = i;
-            root.SelectedImageIndex = i;
+            root.ImageIndex = rootImageIndex;
+            root.SelectedImageIndex = rootImageIndex;
 
             foreach (TreeNode tn in treeView1.Nodes)
             {

@@ -240,10 +240,10 @@ namespace UIConfigurator.Misc
                         // The next delay is the period minus how late this tick was, but never
                         // less than 20 ms. Example: with a repeat of 100 and a tick 30 ms late,
                         // the next delay is 70.
-                        var drift = Math.Max(20, (int)_repeat - (int)ts.TotalMilliseconds);
+                        var nextDelay = Math.Max(20, (int)_repeat - (int)ts.TotalMilliseconds);
 
                         ExpectedTick = ExpectedTick.AddMilliseconds(_repeat);
-                        _timer.Change(drift, Timeout.Infinite);
+                        _timer.Change(nextDelay, Timeout.Infinite);
                     }
                     else
                     {

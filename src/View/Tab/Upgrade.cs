@@ -693,17 +693,17 @@ namespace UIConfigurator.View.Tab
         public void LoadHrecFile(string fileNamePath, NvmMemory nvmMemory)
         {
             HRecord hrec = new HRecord();
-            byte s = hrec.ReadFile(fileNamePath, nvmMemory);
-            if (s != 0)
+            byte status = hrec.ReadFile(fileNamePath, nvmMemory);
+            if (status != 0)
             {
-                if (s == 253)
+                if (status == 253)
                 {
                     throw FileException(fileNamePath, Const.UpgradeFileError.Checksum);
                 }
                 else
                 {
                     throw new ArgumentException(
-                        $"H-record {fileNamePath} File read error status: {s.ToString("d")}\n");
+                        $"H-record {fileNamePath} File read error status: {status.ToString("d")}\n");
                 }
             }
         }

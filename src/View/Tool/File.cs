@@ -588,14 +588,14 @@ namespace UIConfigurator.View.Tool
                         columns = new Microsoft.VisualBasic.FileIO.TextFieldParser(new StringReader(row)) { Delimiters = new[] { "," }, TrimWhiteSpace = false }.ReadFields();
                         for (int colIndex = DtColumnStart; colIndex <= DtColumns; colIndex++)
                         {
-                            int colIndexNext = colIndex - 1;
-                            if (columns[colIndexNext] == string.Empty)
+                            int fieldIndex = colIndex - 1;
+                            if (columns[fieldIndex] == string.Empty)
                             {
                                 dataTable.SetValue((Object)null, rowIndex, colIndex);  
                             } 
                             else
                             {
-                                dataTable.SetValue(columns[colIndexNext], rowIndex, colIndex);
+                                dataTable.SetValue(columns[fieldIndex], rowIndex, colIndex);
                             }                        
                         }
                         rowIndex++;
