@@ -306,10 +306,9 @@ namespace UIConfigurator
             // safe 3 and haz 2 give 3 + 2*256 = 515. The conversion to ushort throws
             // OverflowException if the sum exceeds 65535.
             ushort devOp = Convert.ToUInt16((numericUpDown_EngDevOpSafe.Value + (numericUpDown_EngDevOpHaz.Value * 256)));
-            byte[] data = new byte[2];
             // BitConverter uses the machine's byte order, which is little-endian on Windows, so
-            // the safe byte is sent first. This replaces the array allocated just above.
-            data = BitConverter.GetBytes(devOp);
+            // the safe byte is sent first.
+            byte[] data = BitConverter.GetBytes(devOp);
             if (module != null)
             {
                 TxQueue.Instance().AddLast(new CptRequestWrite(ModuleComponents.CptParmsRequest, module.Node, (byte)BlockId.WriteDevOperation, data, 2));

@@ -145,8 +145,6 @@ namespace UIConfigurator.Model
 
         public string GetRegisterString(BlockId blockId, RegisterId registerId)
         {
-            string valueStr = string.Empty;
-
             Block block;
             if (GetBlock(blockId, out block))
             {
@@ -157,7 +155,7 @@ namespace UIConfigurator.Model
                 }
             }
 
-            return valueStr;
+            return string.Empty;
         }
 
         /// <summary>
@@ -176,7 +174,7 @@ namespace UIConfigurator.Model
         public void UpdateFromString(BlockId blockId, RegisterId registerId, string valueStr)
         {
             Block block;
-            if (GetBlock((BlockId)blockId, out block))
+            if (GetBlock(blockId, out block))
             {
                 Register register;
                 if (block.GetRegister(registerId, out register))

@@ -218,9 +218,7 @@ namespace UIConfigurator.Model
         public override void UpdateToComms(byte[] values, ref ushort index)
         {
             // Writes in the same byte order UpdateFromComms reads.
-            var vv = BitConverter.GetBytes(value);
-
-            vv.CopyTo(values, index);
+            BitConverter.GetBytes(value).CopyTo(values, index);
 
             index += Size;
 
@@ -604,9 +602,7 @@ namespace UIConfigurator.Model
 
         public override void UpdateToComms(byte[] values, ref ushort index)
         {
-            var vv = BitConverter.GetBytes(value);
-
-            vv.CopyTo(values, index);
+            BitConverter.GetBytes(value).CopyTo(values, index);
 
             index += Size;
 

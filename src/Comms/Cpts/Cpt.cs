@@ -62,11 +62,9 @@ namespace UIConfigurator.Comms.Cpts
 
 		protected void SerialiseAddress()
 		{
-			byte[] bytes = new byte[4];
-
 			// GetBytes follows machine byte order, which is little-endian on the Windows desktops
 			// this targets.
-			bytes = BitConverter.GetBytes(Address);
+			byte[] bytes = BitConverter.GetBytes(Address);
 			for (ushort i = 0; i < 4; i++)
 				TxData.Add(bytes[i]);
 		}

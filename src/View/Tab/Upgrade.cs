@@ -814,7 +814,6 @@ namespace UIConfigurator.View.Tab
         {
             byte cptCode;
             UInt32 debug;
-            byte[] debugBytes = new byte[4];
             // Each node range uses its own enter-boot operation and its own 4-byte key. Any node
             // outside the DMx and Safe ranges is treated as Haz.
             if (node >= 128 && node < 132)
@@ -832,7 +831,7 @@ namespace UIConfigurator.View.Tab
                 debug = 0xDEAD_FACE;
                 cptCode = (byte)BlockId.EnterBootHaz;
             }
-            debugBytes = BitConverter.GetBytes(debug);
+            byte[] debugBytes = BitConverter.GetBytes(debug);
             TxQueue.Instance().AddLast(new CptRequestWrite(_form.ModuleComponents.CptParmsRequest,
                 node, cptCode, debugBytes, (byte)debugBytes.Length));
         }
@@ -849,8 +848,7 @@ namespace UIConfigurator.View.Tab
         /// </summary>
         private void TxAppBootExit(byte node)
         {
-            byte[] jumpAddressBytes = new byte[4];
-            jumpAddressBytes = BitConverter.GetBytes((uint)0x2000);
+            byte[] jumpAddressBytes = BitConverter.GetBytes((uint)0x2000);
             TxQueue.Instance().AddLast(new CptRequestWrite(_form.ModuleComponents.CptParmsRequest,
                 node, (byte)BlockId.BootExit, jumpAddressBytes, (byte)jumpAddressBytes.Length));
         }

@@ -135,7 +135,7 @@ namespace UIConfigurator.View.Tool
             }
             catch (Exception ex)
             {
-                FileException(message, $"Failed to open file \n{ex.Message.ToString()}");
+                FileException(message, $"Failed to open file \n{ex.Message}");
             }
             finally
             {
@@ -187,7 +187,7 @@ namespace UIConfigurator.View.Tool
             }
             catch (Exception ex)
             {
-                FileException(message, $"Failed to save file \n{ex.Message.ToString()}");
+                FileException(message, $"Failed to save file \n{ex.Message}");
             }
             finally
             {
@@ -255,7 +255,7 @@ namespace UIConfigurator.View.Tool
             }
             catch (Exception ex)
             {
-                FileException(message, $"Failed to save file \n{ex.Message.ToString()}");
+                FileException(message, $"Failed to save file \n{ex.Message}");
             }
             finally
             {
@@ -591,7 +591,7 @@ namespace UIConfigurator.View.Tool
                             int fieldIndex = colIndex - 1;
                             if (columns[fieldIndex] == string.Empty)
                             {
-                                dataTable.SetValue((Object)null, rowIndex, colIndex);  
+                                dataTable.SetValue(null, rowIndex, colIndex);  
                             } 
                             else
                             {
