@@ -11,7 +11,7 @@ using Xunit;
 namespace UIConfigurator.Tests
 {
     /// <summary>
-    /// The jobs that talk to the modules, run through Form1 against the device stand-in.
+    /// The operations that talk to the modules, run through Form1 against the device stand-in.
     /// </summary>
     public class CommsTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace UIConfigurator.Tests
 {
     /// <summary>
-    /// The configuration jobs (Config tab, Send/Lock/Erase Config, configuration files), run
+    /// The configuration operations (Config tab, Send/Lock/Erase Config, configuration files), run
     /// through Form1 against the device stand-in.
     /// </summary>
     public class ConfigTests

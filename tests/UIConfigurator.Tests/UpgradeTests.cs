@@ -14,7 +14,7 @@ using Xunit;
 namespace UIConfigurator.Tests
 {
     /// <summary>
-    /// The firmware upgrade jobs, run through Form1 against the stand-in's bootloader, and the
+    /// The firmware upgrade operations, run through Form1 against the stand-in's bootloader, and the
     /// rules they rest on (Intel HEX pages, image checks, CRC, order, timeouts).
     /// </summary>
     public class UpgradeTests
@@ -123,7 +123,7 @@ namespace UIConfigurator.Tests
 
         private static string Text(Form1 form, string box) => Ui.Field<TextBox>(form, box).Text;
 
-        // ---- jobs --------------------------------------------------------------------------------
+        // ---- operations --------------------------------------------------------------------------
 
         [Fact]
         public void UpgradeAutoRecoversAndUpgradesEveryProcessorInOrder()
